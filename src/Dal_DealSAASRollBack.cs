@@ -38,11 +38,11 @@ namespace DormeVo.MySQLDAL
                     // without any error.
                     if (roleGroup.type == "add")
                     {
-                        foreach (pb_rolegroup item in roleGroup.roleGroupList)
+                        foreach (DormeVo.Model.pb_rolegroup item in roleGroup.roleGroupList)
                         {
                             // The local alias only shortens the assignments below; the row object
                             // itself is not changed.
-                            pb_rolegroup model = item;
+                            DormeVo.Model.pb_rolegroup model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -96,9 +96,9 @@ namespace DormeVo.MySQLDAL
    }
    else if (roleGroup.type == "update")
    {
-       foreach (pb_rolegroup item in roleGroup.roleGroupList)
+       foreach (DormeVo.Model.pb_rolegroup item in roleGroup.roleGroupList)
        {
-           pb_rolegroup model = item;
+           DormeVo.Model.pb_rolegroup model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -160,9 +160,9 @@ namespace DormeVo.MySQLDAL
    }
    else if (roleGroup.type == "delete")
    {
-       foreach (pb_rolegroup item in roleGroup.roleGroupList)
+       foreach (DormeVo.Model.pb_rolegroup item in roleGroup.roleGroupList)
        {
-           pb_rolegroup model = item;
+           DormeVo.Model.pb_rolegroup model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -200,9 +200,9 @@ foreach (Operator_SAAS op in Operator_list)
 {
     if (op.type == "add")
     {
-        foreach (pb_operator item in op.OperatorList)
+        foreach (DormeVo.Model.pb_operator item in op.OperatorList)
         {
-            pb_operator model = item;
+            DormeVo.Model.pb_operator model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -271,9 +271,9 @@ foreach (Operator_SAAS op in Operator_list)
    }
    else if (op.type == "update")
    {
-       foreach (pb_operator item in op.OperatorList)
+       foreach (DormeVo.Model.pb_operator item in op.OperatorList)
        {
-           pb_operator model = item;
+           DormeVo.Model.pb_operator model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -363,9 +363,9 @@ foreach (Operator_SAAS op in Operator_list)
    }
    else if (op.type == "delete")
    {
-       foreach (pb_operator item in op.OperatorList)
+       foreach (DormeVo.Model.pb_operator item in op.OperatorList)
        {
-           pb_operator model = item;
+           DormeVo.Model.pb_operator model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -436,9 +436,9 @@ foreach (ChargeRule_SAAS cr in ChargeRule_list)
     
     if (charge.type == "add")
     {
-        foreach (tc_chargerule item in charge.chargeRuleList) 
+        foreach (DormeVo.Model.tc_chargerule item in charge.chargeRuleList) 
         {
-            tc_chargerule model = item;
+            DormeVo.Model.tc_chargerule model = item;
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
         strSql.Append("insert into tc_chargerule(");
@@ -502,9 +502,9 @@ foreach (ChargeRule_SAAS cr in ChargeRule_list)
    }
    else if (charge.type == "update")
    {
-       foreach (tc_chargerule item in charge.chargeRuleList) 
+       foreach (DormeVo.Model.tc_chargerule item in charge.chargeRuleList) 
         {
-            tc_chargerule model = item;
+            DormeVo.Model.tc_chargerule model = item;
 
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -585,9 +585,9 @@ foreach (ChargeRule_SAAS cr in ChargeRule_list)
    }
    else if (charge.type == "delete")
    {
-       foreach (tc_chargerule item in charge.chargeRuleList) 
+       foreach (DormeVo.Model.tc_chargerule item in charge.chargeRuleList) 
         {
-            tc_chargerule model = item;
+            DormeVo.Model.tc_chargerule model = item;
 
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -732,9 +732,9 @@ foreach (ChargeRule_SAAS weekcr in WeekChargeRule_list)
     
     if (charge.type == "update")
     {
-        foreach (tc_chargerule item in charge.chargeRuleList) 
+        foreach (DormeVo.Model.tc_chargerule item in charge.chargeRuleList) 
         {
-            tc_chargerule model = item;
+            DormeVo.Model.tc_chargerule model = item;
 
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -824,9 +824,9 @@ foreach (SysParam_SAAS sysp in SysParam_List)
 {
     if (sysp.type == "update")
     {
-        foreach (pb_sysparam item in sysp.sysparamList)
+        foreach (DormeVo.Model.pb_sysparam item in sysp.sysparamList)
         {
-            pb_sysparam model = item;
+            DormeVo.Model.pb_sysparam model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();

@@ -158,7 +158,7 @@ namespace DormeVo.MySQLDAL
                     }
                 }
             }
-            int result = DbHelperSQL.ExecuteSqlTran(cmdList);
+            int result = DbHelperMySQL.ExecuteSqlTran(cmdList);
             if (result == PageMenu_list.Count)
                 return true;
 

@@ -302,7 +302,7 @@ namespace DormeVo.MySQLDAL
 			{
 				strSql.Append(" where "+strWhere);
 			}
-			object obj = DormeVo.DBUtility.DbHelperSQL.GetSingle(strSql.ToString());
+			object obj = DormeVo.DBUtility.DbHelperMySQL.GetSingle(strSql.ToString());
 			if (obj == null)
 			{
 				return 0;

@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DormeVo.Common;
-using DormeVo.Interface;
 using DormeVo.DBUtility;
 using System.Data.Common;
 using DormeVo.Model;
 using System.Data;
 using System.Collections.ObjectModel;
 using System.Globalization;
-using DormeVo.Utility;
 using MySql.Data.MySqlClient;
 
 namespace DormeVo.MySQLDAL
