@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using DormeVo.IDAL;
+using Xunit;
+
+namespace DormeVo.MySQLDAL.Tests
+{
+    public class pb_pagemenuTests
+    {
+        private readonly Ipb_pagemenu dal = new pb_pagemenu();
+
+        private int AddPage(int powerValue)
+        {
+            Model.pb_pagemenu model = new Model.pb_pagemenu();
+            model.ControlText = "收费";
+            model.PowerValue = powerValue;
+            model.FormText = "收费窗体";
+            model.Flag = true;
+            Assert.Equal(1, dal.Add(model));
+            return Convert.ToInt32(DBUtility.DbHelperMySQL.GetSingle("select max(PageID) from pb_pagemenu"));
+        }
+
+        [Fact]
+        public void Crud()
+        {
+            int id = AddPage(9001);
+            Assert.Equal(id + 1, dal.GetMaxId());
+            Assert.True(dal.Exists(id));
+            Model.pb_pagemenu model = dal.GetModel(id);
+            Assert.True(model.Flag);
+            model.ControlText = "报表";
+            Assert.True(dal.Update(model));
+            Assert.Equal("报表", dal.DataRowToModel(dal.GetList("PageID=" + id).Tables[0].Rows[0]).ControlText);
+            Assert.True(dal.Delete(id));
+            Assert.Null(dal.GetModel(id));
+            int a = AddPage(9002);
+            int b = AddPage(9003);
+            Assert.True(dal.DeleteList(a + "," + b));
+            Assert.False(dal.Exists(a) || dal.Exists(b));
+        }
+
+        [Fact]
+        public void OperatorsFrequentFunctions()
+        {
+            int page = AddPage(9100);
+            int operatorId = 9100;
+            Assert.False(dal.ExistsOfenfunction(9100, operatorId));
+            Assert.Equal(1, dal.SaveOfenfunction(1, 9100, operatorId));
+            Assert.True(dal.ExistsOfenfunction(9100, operatorId));
+            DataTable list = dal.GetOfenfunctionList(operatorId).Tables[0];
+            Assert.Single(list.Rows);
+            Assert.Equal(page.ToString(), list.Rows[0]["PageID"].ToString());
+            Assert.Equal("收费窗体", list.Rows[0]["FormText"]);
+            Assert.True(dal.DeleteOfenfunction(1, operatorId));
+            Assert.False(dal.ExistsOfenfunction(9100, operatorId));
+        }
+    }
+}
