@@ -99,7 +99,7 @@ namespace DormeVo.MySQLDAL
         public List<string> GetDelId()
         {
             List<string> li = new List<string>();
-            DataSet ds = GetList(" IsDelete = 1 ");
+            DataSet ds = GetListBySAAS(" IsDelete = 1 ");
             if ((ds != null) && (ds.Tables.Count > 0) && (ds.Tables[0].Rows.Count > 0))
             {
                 for (int i = 0; i < ds.Tables[0].Rows.Count; i++)

@@ -193,7 +193,7 @@ namespace DormeVo.MySQLDAL
             strSql.Append("update tc_parkingchannel set ");
             strSql.Append("IsDelete="+model.IsDelete+",");
             strSql.Append("DeletePeople=" + model.DeletePeople + ",");
-            strSql.Append("DeleteDate='" + model.DeleteDate + "'");
+            strSql.Append("DeleteDate='" + model.DeleteDate.ToString("yyyy-MM-dd HH:mm:ss") + "'");
             strSql.Append(" where RecordID='" + model.RecordID + "'");
             SqlList.Add(strSql.ToString());
 
@@ -204,7 +204,7 @@ namespace DormeVo.MySQLDAL
                 strSql.Append("update tc_channel set ");
                 strSql.Append("IsDelete=" + tc_channel.IsDelete + ",");
                 strSql.Append("DeletePeople=" + tc_channel.DeletePeople + ",");
-                strSql.Append("DeleteDate='" + tc_channel.DeleteDate + "'");
+                strSql.Append("DeleteDate='" + tc_channel.DeleteDate.ToString("yyyy-MM-dd HH:mm:ss") + "'");
                 strSql.Append(" where ChannelID='" + tc_channel.ChannelID + "'");
                 SqlList.Add(strSql.ToString());
             }

@@ -14,5 +14,13 @@ namespace DormeVo.MySQLDAL.Tests
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
+
+        /// <summary>
+        /// 本次运行独有的数字键
+        /// </summary>
+        public static int Number()
+        {
+            return Random.Shared.Next(100000, 100000000);
+        }
     }
 }

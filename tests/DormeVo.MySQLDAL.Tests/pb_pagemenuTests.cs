@@ -42,17 +42,18 @@ namespace DormeVo.MySQLDAL.Tests
         [Fact]
         public void OperatorsFrequentFunctions()
         {
-            int page = AddPage(9100);
-            int operatorId = 9100;
-            Assert.False(dal.ExistsOfenfunction(9100, operatorId));
-            Assert.Equal(1, dal.SaveOfenfunction(1, 9100, operatorId));
-            Assert.True(dal.ExistsOfenfunction(9100, operatorId));
+            int powerValue = TestData.Number();
+            int page = AddPage(powerValue);
+            int operatorId = TestData.Number();
+            Assert.False(dal.ExistsOfenfunction(powerValue, operatorId));
+            Assert.Equal(1, dal.SaveOfenfunction(1, powerValue, operatorId));
+            Assert.True(dal.ExistsOfenfunction(powerValue, operatorId));
             DataTable list = dal.GetOfenfunctionList(operatorId).Tables[0];
             Assert.Single(list.Rows);
             Assert.Equal(page.ToString(), list.Rows[0]["PageID"].ToString());
             Assert.Equal("收费窗体", list.Rows[0]["FormText"]);
             Assert.True(dal.DeleteOfenfunction(1, operatorId));
-            Assert.False(dal.ExistsOfenfunction(9100, operatorId));
+            Assert.False(dal.ExistsOfenfunction(powerValue, operatorId));
         }
     }
 }
