@@ -31,8 +31,6 @@ CREATE USER IF NOT EXISTS 'dormevo'@'localhost' IDENTIFIED BY 'dormevo';
 CREATE USER IF NOT EXISTS 'dormevo'@'127.0.0.1' IDENTIFIED BY 'dormevo';
 GRANT ALL PRIVILEGES ON dormevo.* TO 'dormevo'@'localhost';
 GRANT ALL PRIVILEGES ON dormevo.* TO 'dormevo'@'127.0.0.1';
-GRANT SELECT ON mysql.proc TO 'dormevo'@'localhost';
-GRANT SELECT ON mysql.proc TO 'dormevo'@'127.0.0.1';
 SQL
 mysql -uroot --default-character-set=utf8mb4 dormevo < src/DormeVo.sql
 echo "dormevo database ready"

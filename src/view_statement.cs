@@ -189,7 +189,7 @@ UNION ALL
 
 SELECT * FROM `tc_usercrdtmhistory` where Crdtm<='{1}'
 )i 
-on u.InRecordID = i.Recordid ", strSqlWhere.ToString(), endTime));
+on u.InRecordID = i.Recordid ", strSqlWhere.ToString(), endTime.ToString("yyyy-MM-dd HH:mm:ss")));
                 strSql.Append("  group by convert(u.Crdtm,Date)   with rollup ) as Record) Record /* 根据时间分组 */ ");
                 string str1 = strWhere.Replace("Crdtm", "OperatorDate");
                 string str2 = @"left JOIN
@@ -293,7 +293,7 @@ SELECT * FROM `tc_usercrdtm` where Crdtm<='{1}'
 UNION ALL
 
 SELECT * FROM `tc_usercrdtmhistory` where Crdtm<='{1}'
-) i on u.InRecordID = i.Recordid", strSqlWhere.ToString(), endTime));
+) i on u.InRecordID = i.Recordid", strSqlWhere.ToString(), endTime.ToString("yyyy-MM-dd HH:mm:ss")));
                 strSql.Append(" group by   date_format(u.Crdtm, '%m') with rollup ) as Record) Record  /* 根据时间分组 */ ");
                 string str1 = strWhere.Replace("Crdtm", "OperatorDate");
                 string str2 = @"left JOIN
