@@ -159,7 +159,7 @@ namespace DormeVo.MySQLDAL
                 }
             }
             int result = DbHelperMySQL.ExecuteSqlTran(cmdList);
-            if (result == PageMenu_list.Count)
+            if (result == cmdList.Count)
                 return true;
 
             return false;

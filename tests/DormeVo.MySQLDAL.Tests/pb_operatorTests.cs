@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using DormeVo.IDAL;
+using System.Collections.Generic;
 using Xunit;
 
 namespace DormeVo.MySQLDAL.Tests
@@ -87,6 +88,28 @@ namespace DormeVo.MySQLDAL.Tests
             Model.pb_operator model = dal.GetModel(id);
             Assert.Equal("值班长", model.RoleName);
             Assert.Equal("1,2,3", model.UserPowerValues);
+        }
+
+        [Fact]
+        public void DealBySAAS()
+        {
+            string accountA = TestData.Key("op_"), accountB = TestData.Key("op_");
+            Model.pb_operator a = new Model.pb_operator { LoginAccounts = accountA, TelPhone = "13800000000", ParentId = 5, CreateDate = DateTime.Now, UpdateDate = DateTime.Now, DeleteDate = DateTime.Now };
+            Model.pb_operator b = new Model.pb_operator { LoginAccounts = accountB, CreateDate = DateTime.Now, UpdateDate = DateTime.Now, DeleteDate = DateTime.Now };
+            Assert.True(dal.DealBySAAS(new List<Model.Operator_SAAS> { new Model.Operator_SAAS { type = "add", OperatorList = new List<Model.pb_operator> { a, b } } }));
+            a = dal.DataRowToModel(dal.GetList("LoginAccounts='" + accountA + "'").Tables[0].Rows[0]);
+            b = dal.DataRowToModel(dal.GetList("LoginAccounts='" + accountB + "'").Tables[0].Rows[0]);
+            Assert.Equal("13800000000", a.TelPhone);
+            Assert.Equal(5, a.ParentId);
+
+            a.OperatorName = "云端";
+            Assert.True(dal.DealBySAAS(new List<Model.Operator_SAAS> {
+                new Model.Operator_SAAS { type = "update", OperatorList = new List<Model.pb_operator> { a } },
+                new Model.Operator_SAAS { type = "delete", OperatorList = new List<Model.pb_operator> { b } } }));
+            Assert.Equal("云端", dal.GetModel(a.OperatorID).OperatorName);
+            Assert.False(dal.Exists(b.OperatorID));
+            Assert.False(dal.DealBySAAS(new List<Model.Operator_SAAS> {
+                new Model.Operator_SAAS { type = "delete", OperatorList = new List<Model.pb_operator> { b } } }));
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using DormeVo.IDAL;
+using System.Collections.Generic;
 using Xunit;
 
 namespace DormeVo.MySQLDAL.Tests
@@ -54,6 +55,26 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.Equal("收费窗体", list.Rows[0]["FormText"]);
             Assert.True(dal.DeleteOfenfunction(1, operatorId));
             Assert.False(dal.ExistsOfenfunction(powerValue, operatorId));
+        }
+
+        [Fact]
+        public void DealBySAAS()
+        {
+            int powerValue = TestData.Number();
+            Model.pb_pagemenu a = new Model.pb_pagemenu { ControlText = "甲", PowerValue = powerValue };
+            Model.pb_pagemenu b = new Model.pb_pagemenu { ControlText = "乙", PowerValue = powerValue };
+            Assert.True(dal.DealBySAAS(new List<Model.PageMenu_SAAS> { new Model.PageMenu_SAAS { type = "add", pageMenuList = new List<Model.pb_pagemenu> { a, b } } }));
+            DataTable rows = dal.GetList("PowerValue=" + powerValue + " order by PageID").Tables[0];
+            Assert.Equal(2, rows.Rows.Count);
+            a = dal.DataRowToModel(rows.Rows[0]);
+            b = dal.DataRowToModel(rows.Rows[1]);
+
+            a.ControlText = "丙";
+            Assert.True(dal.DealBySAAS(new List<Model.PageMenu_SAAS> {
+                new Model.PageMenu_SAAS { type = "update", pageMenuList = new List<Model.pb_pagemenu> { a } },
+                new Model.PageMenu_SAAS { type = "delete", pageMenuList = new List<Model.pb_pagemenu> { b } } }));
+            Assert.Equal("丙", dal.GetModel(a.PageID).ControlText);
+            Assert.False(dal.Exists(b.PageID));
         }
     }
 }

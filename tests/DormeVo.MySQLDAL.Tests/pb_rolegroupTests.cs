@@ -1,5 +1,6 @@
 using System;
 using DormeVo.IDAL;
+using System.Collections.Generic;
 using Xunit;
 
 namespace DormeVo.MySQLDAL.Tests
@@ -48,6 +49,26 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.False(dal.DeleteList(""));
             Assert.True(dal.DeleteList(a + "," + b));
             Assert.False(dal.Exists(a) || dal.Exists(b));
+        }
+
+        [Fact]
+        public void DealBySAAS()
+        {
+            string name = TestData.Key("角色");
+            Model.pb_rolegroup a = new Model.pb_rolegroup { RoleName = name, RolePowerValue = "1", CreateDate = DateTime.Now, UpdateDate = DateTime.Now, DeleteDate = DateTime.Now };
+            Model.pb_rolegroup b = new Model.pb_rolegroup { RoleName = name, RolePowerValue = "2", CreateDate = DateTime.Now, UpdateDate = DateTime.Now, DeleteDate = DateTime.Now };
+            Assert.True(dal.DealBySAAS(new List<Model.RoleGroup_SAAS> { new Model.RoleGroup_SAAS { type = "add", roleGroupList = new List<Model.pb_rolegroup> { a, b } } }));
+            System.Data.DataTable rows = dal.GetList("RoleName='" + name + "'").Tables[0];
+            Assert.Equal(2, rows.Rows.Count);
+            a = dal.DataRowToModel(rows.Select("RolePowerValue='1'")[0]);
+            b = dal.DataRowToModel(rows.Select("RolePowerValue='2'")[0]);
+
+            a.RolePowerValue = "1,2,3";
+            Assert.True(dal.DealBySAAS(new List<Model.RoleGroup_SAAS> {
+                new Model.RoleGroup_SAAS { type = "update", roleGroupList = new List<Model.pb_rolegroup> { a } },
+                new Model.RoleGroup_SAAS { type = "delete", roleGroupList = new List<Model.pb_rolegroup> { b } } }));
+            Assert.Equal("1,2,3", dal.GetModel(a.RoleID).RolePowerValue);
+            Assert.False(dal.Exists(b.RoleID));
         }
     }
 }

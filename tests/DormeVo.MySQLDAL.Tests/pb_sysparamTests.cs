@@ -1,5 +1,6 @@
 using System;
 using DormeVo.IDAL;
+using System.Collections.Generic;
 using Xunit;
 
 namespace DormeVo.MySQLDAL.Tests
@@ -52,6 +53,22 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.Equal("0", DBUtility.DbHelperMySQL.GetSingle("select count(*) from tc_usercrdtm_in").ToString());
             Assert.Equal("0", DBUtility.DbHelperMySQL.GetSingle("select count(*) from tc_systemalarm").ToString());
             Assert.True(dal.Exists(param));
+        }
+
+        [Fact]
+        public void DealBySAAS()
+        {
+            int id = dal.GetMaxId();
+            Assert.True(dal.DealBySAAS(new List<Model.SysParam_SAAS> { new Model.SysParam_SAAS { type = "add", sysparamList = new List<Model.pb_sysparam> {
+                new Model.pb_sysparam { RecordId = id, ParamName = "甲", FloatParam = 2.5m },
+                new Model.pb_sysparam { RecordId = id + 1, ParamName = "乙" } } } }));
+            Assert.Equal(2.5m, dal.GetModel(id).FloatParam);
+
+            Assert.True(dal.DealBySAAS(new List<Model.SysParam_SAAS> {
+                new Model.SysParam_SAAS { type = "update", sysparamList = new List<Model.pb_sysparam> { new Model.pb_sysparam { RecordId = id, ParamName = "丙" } } },
+                new Model.SysParam_SAAS { type = "delete", sysparamList = new List<Model.pb_sysparam> { new Model.pb_sysparam { RecordId = id + 1 } } } }));
+            Assert.Equal("丙", dal.GetModel(id).ParamName);
+            Assert.True(dal.Exists(id + 1));
         }
     }
 }

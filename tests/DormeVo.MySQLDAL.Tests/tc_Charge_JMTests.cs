@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using DormeVo.IDAL;
+using System.Collections.Generic;
 using Xunit;
 
 namespace DormeVo.MySQLDAL.Tests
@@ -57,6 +58,26 @@ namespace DormeVo.MySQLDAL.Tests
             DataTable page = dal.GetListByPage("JMTypeName='" + name + "'", "JMTypeId", 2, 3).Tables[0];
             Assert.Equal(2, page.Rows.Count);
             Assert.Equal(first + 1, Convert.ToInt32(page.Rows[0]["JMTypeId"]));
+        }
+
+        [Fact]
+        public void DealBySAAS()
+        {
+            string name = TestData.Key("jm_");
+            Model.tc_Charge_JM a = new Model.tc_Charge_JM { JMTypeName = name, JMMoney = 3m, CreateDate = DateTime.Now, UpdateDate = DateTime.Now, DeleteDate = DateTime.Now };
+            Model.tc_Charge_JM b = new Model.tc_Charge_JM { JMTypeName = name, JMMoney = 4m, CreateDate = DateTime.Now, UpdateDate = DateTime.Now, DeleteDate = DateTime.Now };
+            Assert.True(dal.DealBySAAS(new List<Model.JM_SAAS> { new Model.JM_SAAS { type = "add", jmList = new List<Model.tc_Charge_JM> { a, b } } }));
+            DataTable rows = dal.GetList("JMTypeName='" + name + "' order by JMTypeId").Tables[0];
+            Assert.Equal(2, rows.Rows.Count);
+            a = dal.DataRowToModel(rows.Rows[0]);
+            b = dal.DataRowToModel(rows.Rows[1]);
+
+            a.JMMoney = 6.5m;
+            Assert.True(dal.DealBySAAS(new List<Model.JM_SAAS> {
+                new Model.JM_SAAS { type = "update", jmList = new List<Model.tc_Charge_JM> { a } },
+                new Model.JM_SAAS { type = "delete", jmList = new List<Model.tc_Charge_JM> { b } } }));
+            Assert.Equal(6.5m, dal.GetModel(a.JMTypeId).JMMoney);
+            Assert.False(dal.Exists(b.JMTypeId));
         }
     }
 }
