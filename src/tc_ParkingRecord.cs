@@ -811,14 +811,14 @@ namespace DormeVo.MySQLDAL
                 sql = string.Format(
                   CultureInfo.InvariantCulture,
                     @"
-SELECT TOP {0}
-    CarImage, CarCode, CrdTm
+SELECT
+    ImagePath AS CarImage, CarCode, CrdTm
 FROM
     Tc_UserCrdtm_In
 WHERE
     {1}
 ORDER BY
-    [RecordId] DESC
+    RecordId DESC limit {0}
 ",
                   pageSize,
                   sqlWhere);
@@ -828,30 +828,30 @@ ORDER BY
                 sql = string.Format(
                     CultureInfo.InvariantCulture,
                     @"
-SELECT TOP {0}
-    CarImage, CarCode, CrdTm
+SELECT
+    ImagePath AS CarImage, CarCode, CrdTm
 FROM
     Tc_UserCrdtm_In
 WHERE
-    [RecordId] < 
+    RecordId < 
         (
             SELECT
-                MIN([RecordId]) AS MinRecordId
+                MIN(RecordId) AS MinRecordId
             FROM 
                 (
-                    SELECT TOP {1}
-                        [RecordId]
+                    SELECT
+                        RecordId
                     FROM
                         Tc_UserCrdtm_In
                     WHERE
                         {2}
                     ORDER BY
-                        [RecordId] DESC
+                        RecordId DESC limit {1}
                 ) DERIVEDTBL
         )
     AND {2}
 ORDER BY
-    [RecordId] DESC
+    RecordId DESC limit {0}
 ",
                     pageSize,
                     pageIndex * pageSize,
@@ -1046,14 +1046,14 @@ ORDER BY
 
             if (filter.BeginInTime != null)
             {
-                sb.Append(" AND L.[InTime] >= @InTimeMin");
-                paras.Add(new SqlParameter("@InTimeMin", filter.BeginInTime.Value));
+                sb.Append(" AND L.[InTime] >= @BeginInTime");
+                paras.Add(new SqlParameter("@BeginInTime", filter.BeginInTime.Value));
             }
 
             if (filter.EndInTime != null)
             {
-                sb.Append(" AND L.[InTime] <= @InTimeMax");
-                paras.Add(new SqlParameter("@InTimeMax", filter.EndInTime));
+                sb.Append(" AND L.[InTime] <= @EndInTime");
+                paras.Add(new SqlParameter("@EndInTime", filter.EndInTime));
             }
 
             return new KeyValuePair<string, SqlParameter[]>(sb.ToString(), paras.ToArray());
@@ -1289,7 +1289,7 @@ ORDER BY
             return result;
         }
 
-        public string FindParkingNoByRealParkingId(string id)
+        public virtual string FindParkingNoByRealParkingId(string id)
         {
             string result = "";
 

@@ -477,8 +477,8 @@ SELECT
                 if (!isParking)
                 {
                     // The groupType argument is overwritten here, so the caller's value has no
-                    // effect on this method. This query text groups by RealParkingId only, giving
-                    // one newest row per bay.
+                    // effect on this method: one newest row per bay, or per plate and bay when a
+                    // plate is given.
                     if (string.IsNullOrEmpty(filter.CarNumber.Trim()))
                         groupType = "RealParkingId";
                     else
@@ -503,7 +503,7 @@ SELECT
                 gd_Area.AreaName,
                 gd_Parking.ParkingNo
            
-                FROM (SELECT MAX(RecordId) AS MaxID FROM gd_LicenseRecognize GROUP BY RealParkingId ) AS R 
+                FROM (SELECT MAX(RecordId) AS MaxID FROM gd_LicenseRecognize GROUP BY {0} ) AS R 
                 LEFT JOIN gd_LicenseRecognize AS L ON R.MaxId = L.RecordId
                 LEFT JOIN gd_Parking 	ON  L.RealParkingId =   gd_Parking.RecordId
                 LEFT JOIN gd_AreaNode ON  L.ParkingID     =   gd_AreaNode.NodeId
@@ -931,17 +931,16 @@ SELECT
                 parameters.Add(new MySqlParameter("?StopSignNumber", filter.StopSignNumber));
             }
 
-            // Both bounds include their endpoint. The parameter names are the same as in the
-            // inTime block above.
+            // Both bounds include their endpoint.
             if (filter.BeginInTime != null)
             {
-                whereCondition.Append(" AND L.InTime >= ?InTimeMin");
-                parameters.Add(new MySqlParameter("?InTimeMin", filter.BeginInTime.Value));
+                whereCondition.Append(" AND L.InTime >= ?BeginInTime");
+                parameters.Add(new MySqlParameter("?BeginInTime", filter.BeginInTime.Value));
             }
             if (filter.EndInTime != null)
             {
-                whereCondition.Append(" AND L.InTime <= ?InTimeMax");
-                parameters.Add(new MySqlParameter("?InTimeMax", filter.EndInTime));
+                whereCondition.Append(" AND L.InTime <= ?EndInTime");
+                parameters.Add(new MySqlParameter("?EndInTime", filter.EndInTime));
             }
 
             // The key is the SQL fragment and the value holds the matching named parameters.
@@ -1197,6 +1196,41 @@ SELECT
             }
 
             return record;
+        }
+
+        /// <summary>
+        /// 表是否存在（当前数据库）
+        /// </summary>
+        /// <param name="TableName">表名.</param>
+        public override bool TabExists(string TableName)
+        {
+            string strsql = "select count(*) from information_schema.tables where table_schema = database() and table_name = ?TableName";
+            object obj = Database.ExecuteScalar(CommandType.Text, strsql, new MySqlParameter("?TableName", TableName));
+            return Convert.ToInt32(obj, CultureInfo.InvariantCulture) > 0;
+        }
+
+        /// <summary>
+        /// 根据车位Id查询车位编号，出错时返回""
+        /// </summary>
+        public override string FindParkingNoByRealParkingId(string id)
+        {
+            string result = "";
+            string sql = "select ParkingNo from gd_parking where RecordId=?RecordId";
+            try
+            {
+                using (DbDataReader rdr = Database.ExecuteReader(CommandType.Text, sql, new MySqlParameter("?RecordId", id ?? string.Empty)))
+                {
+                    while (rdr.Read())
+                    {
+                        result = rdr.GetString(0);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                result = "";
+            }
+            return result;
         }
     }
 }
