@@ -28,6 +28,8 @@ namespace DormeVo.MySQLDAL.Tests
         [Fact]
         public void CrudWithTheAddressThatPiInteraddressGives()
         {
+            DBUtility.DbHelperMySQL.ExecuteSql("drop table pi_client");
+            dal.CreateTableIfNotExist();
             dal.CreateTableIfNotExist();
             DBUtility.DbHelperMySQL.ExecuteSql("insert into pi_interaddress(Address) values ('http://localhost:8080')");
             int addressId = Convert.ToInt32(DBUtility.DbHelperMySQL.GetSingle("select max(RecordID) from pi_interaddress"));

@@ -66,8 +66,8 @@ namespace DormeVo.MySQLDAL.Tests
         {
             int chargeNo = TestData.Number();
             Assert.Equal(1, dal.Get_MaxIDByChargeNo(chargeNo));
-            AddRule(Math.Max(dal.GetMaxId(), 995), chargeNo, false);
-            Assert.True(dal.Get_MaxIDByChargeNo(chargeNo) <= 1000);
+            AddRule(Math.Max(dal.GetMaxId(), 1500), chargeNo, false);
+            Assert.Equal(1000, dal.Get_MaxIDByChargeNo(chargeNo));
             int longId = dal.Get_LongUserChargeRuleID();
             Assert.True(longId >= 1001);
             Assert.Equal(Math.Max(dal.GetMaxId(), 1001), longId);
