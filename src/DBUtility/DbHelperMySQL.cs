@@ -108,7 +108,7 @@ namespace DormeVo.DBUtility
         }
 
         /// <summary>
-        /// 在一个事务中执行多条带参数的SQL语句，返回影响的记录总数；出错时回滚并抛出异常
+        /// 在一个事务中执行多条带参数的SQL语句，返回影响的记录总数；某条语句未影响记录时回滚并返回0，出错时回滚并抛出异常
         /// </summary>
         public static int ExecuteSqlTran(List<CommandInfo> cmdList)
         {
@@ -125,8 +125,14 @@ namespace DormeVo.DBUtility
                             using (MySqlCommand cmd = new MySqlCommand())
                             {
                                 PrepareCommand(cmd, connection, trans, myDE.CommandText, (MySqlParameter[])myDE.Parameters);
-                                count += cmd.ExecuteNonQuery();
+                                int rows = cmd.ExecuteNonQuery();
                                 cmd.Parameters.Clear();
+                                if (rows == 0)
+                                {
+                                    trans.Rollback();
+                                    return 0;
+                                }
+                                count += rows;
                             }
                         }
                         trans.Commit();

@@ -161,6 +161,7 @@ namespace DormeVo.MySQLDAL.Tests
             List<RoleGroup_SAAS> roles = Roles("add", Role(role, "丙"));
             roles.AddRange(Roles("update", Role(-1, "无")));
             Assert.False(dal.DealOPBySAAS(new List<Operator_SAAS>(), roles));
+            Assert.Equal("0", Single("select count(*) from pb_rolegroup where RoleID=" + role));
         }
 
         [Fact]
