@@ -447,7 +447,7 @@ namespace DormeVo.MySQLDAL
 
                 if (!IsExists)
                 {
-                    if (string.IsNullOrEmpty(filter.CarNumber.Trim()))
+                    if (string.IsNullOrEmpty(filter.CarNumber?.Trim()))
                         groupType = "RealParkingId";
                     else
                         groupType = "LicensePlateNumber,RealParkingId";

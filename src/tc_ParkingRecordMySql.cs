@@ -225,7 +225,7 @@ SELECT
                   LEFT JOIN gd_AreaNode              ON  dv_Camera_AreaVideoRange.NodeId  =   gd_AreaNode.NodeId
                   LEFT JOIN gd_Area                  ON  gd_AreaNode.AreaId               =   gd_Area.AreaId
                   WHERE {0}  
-                  order by L.RecordId desc) a,
+                  order by L.RecordId desc limit 18446744073709551615) a,
 (select  @rownum :=0 ) b
 )",
             whereConditionAndParams.Key);
@@ -479,7 +479,7 @@ SELECT
                     // The groupType argument is overwritten here, so the caller's value has no
                     // effect on this method: one newest row per bay, or per plate and bay when a
                     // plate is given.
-                    if (string.IsNullOrEmpty(filter.CarNumber.Trim()))
+                    if (string.IsNullOrEmpty(filter.CarNumber?.Trim()))
                         groupType = "RealParkingId";
                     else
                         groupType = "LicensePlateNumber,RealParkingId";
@@ -509,7 +509,7 @@ SELECT
                 LEFT JOIN gd_AreaNode ON  L.ParkingID     =   gd_AreaNode.NodeId
                 LEFT JOIN gd_Area     ON  gd_AreaNode.AreaId         =   gd_Area.AreaId
                 WHERE {1}
-                order by L.RecordId desc) a,
+                order by L.RecordId desc limit 18446744073709551615) a,
 (select  @rownum :=0 ) b
 )
 ",
@@ -551,7 +551,7 @@ SELECT
                 LEFT JOIN gd_Area     ON  gd_AreaNode.AreaId         =   gd_Area.AreaId
                 LEFT JOIN dv_Parking_Group_Camera ON L.ParkingGroupCameraId = dv_Parking_Group_Camera.RecordId 
                 WHERE {1}
-   order by L.RecordId desc) a,
+   order by L.RecordId desc limit 18446744073709551615) a,
 (select  @rownum :=0 ) b
 )
 ",
@@ -777,7 +777,7 @@ SELECT
                 LEFT JOIN gd_AreaNode ON L.NodeID = gd_AreaNode.NodeId
                 LEFT JOIN gd_Area     ON gd_AreaNode.AreaId = gd_Area.AreaId
                 WHERE {0}
- order by L.RecordId desc) a,
+ order by L.RecordId desc limit 18446744073709551615) a,
 (select  @rownum :=0 ) b
 )
 ",

@@ -28,7 +28,15 @@ namespace DormeVo.MySQLDAL.Tests
         }
 
         /// <summary>
-        /// 不分页的列表：MariaDB不保留派生表里的ORDER BY，只比较集合
+        /// 按orderId编号排列的RecordId
+        /// </summary>
+        private static int[] Numbered<T>(IEnumerable<T> records, Func<T, int> orderId, Func<T, int> id)
+        {
+            return records.OrderBy(orderId).Select(id).ToArray();
+        }
+
+        /// <summary>
+        /// 不排序的列表：只比较集合
         /// </summary>
         private static int[] SortedIds<T>(IEnumerable<T> records, Func<T, int> id)
         {
@@ -43,7 +51,7 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.Equal(new[] { Video(2) }, Ids(dal.FindByFilterAreaVideoRecord(all, 1, 2), r => r.RecordId));
             Assert.Equal(3, dal.FindCountByFilterAreaVideoRecord(all));
             Collection<AreaVideoRecord> list = dal.FindByFilterAreaVideoRecord(all);
-            Assert.Equal(new[] { Video(4), Video(3), Video(2) }, SortedIds(list, r => r.RecordId));
+            Assert.Equal(new[] { Video(4), Video(3), Video(2) }, Numbered(list, r => r.orderId, r => r.RecordId));
             Assert.Equal(new[] { 3, 2, 1 }, SortedIds(list, r => r.orderId));
             Assert.Equal("二区", list.Single(r => r.RecordId == Video(3)).AreaName);
 
@@ -66,8 +74,9 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.Equal(new[] { Camera(2) }, Ids(page2, r => r.RecordId));
             Assert.Equal("P-002", page2[0].Parking.ParkingNo);
             Assert.Equal(3, dal.FindCountByFilterCameraRecord(all, "RealParkingId"));
-            Collection<CameraRecord> list = dal.FindByFilterCameraRecord(all, "ignored");
-            Assert.Equal(new[] { Camera(4), Camera(3), Camera(2) }, SortedIds(list, r => r.RecordId));
+            // a filter whose plate is not set
+            Collection<CameraRecord> list = dal.FindByFilterCameraRecord(new ParkingRecordFilter(), "ignored");
+            Assert.Equal(new[] { Camera(4), Camera(3), Camera(2) }, Numbered(list, r => r.orderId, r => r.RecordId));
             Assert.Equal(new[] { 3, 2, 1 }, SortedIds(list, r => r.orderId));
 
             // bay 201 now holds another plate: grouped by plate and bay, 粤A11111 is still listed
@@ -95,7 +104,7 @@ namespace DormeVo.MySQLDAL.Tests
             DbHelperMySQL.ExecuteSql("insert into gd_LicenseRecognize(ParkingID, RealParkingId, LicensePlateNumber, InTime, ParkingGroupCameraId) values (12, 204, '粤E55555', '2026-12-13 10:00:00', 301)");
             Assert.Equal(1, dal.FindParkingCount(""));
             Collection<CameraRecord> list = dal.FindByFilterCameraRecord(new ParkingRecordFilter { CarNumber = "" }, "RealParkingId");
-            Assert.Equal(5, list.Count);
+            Assert.Equal(new[] { Camera(5), Camera(4), Camera(3), Camera(2), Camera(1) }, Numbered(list, r => r.orderId, r => r.RecordId));
             Assert.Equal("G-301", list.Single(r => r.LicensePlateNumber == "粤E55555").Parking.ParkingNo);
             Assert.Equal("P-001", list.Single(r => r.RecordId == Camera(3)).Parking.ParkingNo);
         }
@@ -127,6 +136,8 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.Equal(new[] { Sign(3) }, Ids(dal.FindByFilterTerminalStopSignRecord(all, 0, 1), r => r.RecordId));
             Assert.Equal(new[] { Sign(2) }, Ids(dal.FindByFilterTerminalStopSignRecord(all, 1, 1), r => r.RecordId));
             Assert.Equal(2, dal.FindCountByFilterTerminalStopSignRecord(all));
+            DbHelperMySQL.ExecuteSql("insert into gd_TerminalStopSignRecord(NodeID, StopSignID, StopSignNumber, InTime) values (21, 7, 'T-09', '2026-12-13 10:00:00')");
+            Assert.Equal(new[] { Sign(4), Sign(3), Sign(2) }, Numbered(dal.FindByFilterTerminalStopSignRecord(all), r => r.orderId, r => r.RecordId));
             Collection<TerminalStopSignRecord> list = dal.FindByFilterTerminalStopSignRecord(new ParkingRecordFilter { StopSignNumber = "T-02" });
             Assert.Equal(new[] { Sign(2) }, Ids(list, r => r.RecordId));
             Assert.Equal("二区", list[0].AreaName);
