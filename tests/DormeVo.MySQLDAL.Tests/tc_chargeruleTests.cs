@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using DormeVo.DBUtility;
 using DormeVo.IDAL;
 using Xunit;
 
@@ -64,15 +65,15 @@ namespace DormeVo.MySQLDAL.Tests
         [Fact]
         public void RuleIdAllocation()
         {
+            // the floor and the cap need the table's ids under 1000
+            DbHelperMySQL.ExecuteSql("delete from tc_chargerule");
             int chargeNo = TestData.Number();
-            Assert.Equal(1, dal.Get_MaxIDByChargeNo(chargeNo));
-            AddRule(Math.Max(dal.GetMaxId(), 1500), chargeNo, false);
+            AddRule(999, chargeNo, false);
             Assert.Equal(1000, dal.Get_MaxIDByChargeNo(chargeNo));
-            int longId = dal.Get_LongUserChargeRuleID();
-            Assert.True(longId >= 1001);
-            Assert.Equal(Math.Max(dal.GetMaxId(), 1001), longId);
-            AddRule(longId, 10001, false);
-            Assert.Equal(longId + 1, dal.Get_LongUserChargeRuleID());
+            Assert.Equal(1001, dal.Get_LongUserChargeRuleID());
+            AddRule(1500, chargeNo, false);
+            Assert.Equal(1000, dal.Get_MaxIDByChargeNo(chargeNo));
+            Assert.Equal(1501, dal.Get_LongUserChargeRuleID());
         }
     }
 }

@@ -11,6 +11,31 @@ namespace DormeVo.MySQLDAL.Tests
         private readonly IView_statement dal = new view_statement();
 
         /// <summary>
+        /// 40天前所在的月：开始时间不到90天前，统计只读tc_usercrdtm
+        /// </summary>
+        private static readonly DateTime Month = FirstDay(DateTime.Now.AddDays(-40));
+
+        /// <summary>
+        /// 130天前所在的月：开始时间90天以前，统计也读tc_usercrdtmhistory
+        /// </summary>
+        private static readonly DateTime HistoryMonth = FirstDay(DateTime.Now.AddDays(-130));
+
+        private static DateTime FirstDay(DateTime time)
+        {
+            return new DateTime(time.Year, time.Month, 1);
+        }
+
+        private static string Text(DateTime time)
+        {
+            return time.ToString("yyyy-MM-dd HH:mm:ss");
+        }
+
+        private static string Where(DateTime from, DateTime to)
+        {
+            return " and u.Crdtm >= '" + Text(from) + "' and u.Crdtm <= '" + Text(to) + "'";
+        }
+
+        /// <summary>
         /// 写一条进出记录，返回其RecordID
         /// </summary>
         private static int Pass(string table, int channelId, int inOrOut, int inRecordId, string crdtm)
@@ -52,16 +77,16 @@ namespace DormeVo.MySQLDAL.Tests
         }
 
         /// <summary>
-        /// 10月5日：A进出；10月6日：B、C进，清理一辆
+        /// Month的5日：A进出；6日：B、C进，清理一辆
         /// </summary>
-        private static void WriteOctober()
+        private static void WriteMonth()
         {
-            ClearRange("2026-10-01", "2026-10-31 23:59:59");
-            int a = Pass("tc_usercrdtm", 1, 0, 0, "2026-10-05 08:00:00");
-            Pass("tc_usercrdtm", 1, 1, a, "2026-10-05 18:00:00");
-            Pass("tc_usercrdtm", 1, 0, 0, "2026-10-06 09:00:00");
-            Pass("tc_usercrdtm", 1, 0, 0, "2026-10-06 10:00:00");
-            DbHelperMySQL.ExecuteSql("insert into tc_clearcarinforecords(OperatorDate) values ('2026-10-06 12:00:00')");
+            ClearRange(Text(Month), Text(Month.AddMonths(1).AddSeconds(-1)));
+            int a = Pass("tc_usercrdtm", 1, 0, 0, Text(Month.AddDays(4).AddHours(8)));
+            Pass("tc_usercrdtm", 1, 1, a, Text(Month.AddDays(4).AddHours(18)));
+            Pass("tc_usercrdtm", 1, 0, 0, Text(Month.AddDays(5).AddHours(9)));
+            Pass("tc_usercrdtm", 1, 0, 0, Text(Month.AddDays(5).AddHours(10)));
+            DbHelperMySQL.ExecuteSql("insert into tc_clearcarinforecords(OperatorDate) values ('" + Text(Month.AddDays(5).AddHours(12)) + "')");
         }
 
         [Fact]
@@ -69,12 +94,12 @@ namespace DormeVo.MySQLDAL.Tests
         {
             string name = TestData.Key("东门");
             int channel = Channel(name);
-            ClearRange("2026-12-10", "2026-12-10 23:59:59");
-            Pass("tc_usercrdtm", channel, 0, 0, "2026-12-10 08:05:00");
-            Pass("tc_usercrdtm", channel, 0, 0, "2026-12-10 08:55:00");
-            Pass("tc_usercrdtm", channel, 1, 0, "2026-12-10 17:00:00");
-            DataTable table = dal.Get_DayTrafficStatement(new DateTime(2026, 12, 10), new DateTime(2026, 12, 10, 23, 59, 59),
-                " and Crdtm >= '2026-12-10 00:00:00' and Crdtm <= '2026-12-10 23:59:59'").Tables[0];
+            DateTime day = DateTime.Now.Date.AddDays(-3), dayEnd = day.AddDays(1).AddSeconds(-1);
+            ClearRange(Text(day), Text(dayEnd));
+            Pass("tc_usercrdtm", channel, 0, 0, Text(day.AddMinutes(8 * 60 + 5)));
+            Pass("tc_usercrdtm", channel, 0, 0, Text(day.AddMinutes(8 * 60 + 55)));
+            Pass("tc_usercrdtm", channel, 1, 0, Text(day.AddHours(17)));
+            DataTable table = dal.Get_DayTrafficStatement(day, dayEnd, " and Crdtm >= '" + Text(day) + "' and Crdtm <= '" + Text(dayEnd) + "'").Tables[0];
             DataRow row = Find(table, "channelName", name);
             Assert.Equal(2, Convert.ToInt32(row["Time8"]));
             Assert.Equal(1, Convert.ToInt32(row["Time17"]));
@@ -85,9 +110,9 @@ namespace DormeVo.MySQLDAL.Tests
         [Fact]
         public void MonthTrafficStatement()
         {
-            WriteOctober();
-            DataTable table = dal.Get_MonthTrafficStatement(new DateTime(2026, 10, 1), new DateTime(2026, 10, 31, 23, 59, 59),
-                " and u.Crdtm >= '2026-10-01 00:00:00' and u.Crdtm <= '2026-10-31 23:59:59'").Tables[0];
+            WriteMonth();
+            DateTime end = Month.AddMonths(1).AddSeconds(-1);
+            DataTable table = dal.Get_MonthTrafficStatement(Month, end, Where(Month, end)).Tables[0];
             Assert.Equal(3, table.Rows.Count);
             AssertCounts(Find(table, "Crdtm", "05"), 1, 1, 0, 0);
             AssertCounts(Find(table, "Crdtm", "06"), 2, 0, 1, 1);
@@ -97,11 +122,11 @@ namespace DormeVo.MySQLDAL.Tests
         [Fact]
         public void YearTrafficStatement()
         {
-            WriteOctober();
-            DataTable table = dal.Get_YearTrafficStatement(new DateTime(2026, 10, 1), new DateTime(2026, 10, 31, 23, 59, 59),
-                " and u.Crdtm >= '2026-10-01 00:00:00' and u.Crdtm <= '2026-10-31 23:59:59'").Tables[0];
+            WriteMonth();
+            DateTime end = Month.AddMonths(1).AddSeconds(-1);
+            DataTable table = dal.Get_YearTrafficStatement(Month, end, Where(Month, end)).Tables[0];
             Assert.Equal(2, table.Rows.Count);
-            AssertCounts(Find(table, "Crdtm", "10"), 3, 1, 1, 1);
+            AssertCounts(Find(table, "Crdtm", Month.ToString("MM")), 3, 1, 1, 1);
             AssertCounts(Find(table, "Crdtm", "合计"), 3, 1, 1, 1);
         }
 
@@ -110,31 +135,31 @@ namespace DormeVo.MySQLDAL.Tests
         {
             string name = TestData.Key("西门");
             int channel = Channel(name);
-            ClearRange("2026-08-01", "2026-09-01 23:59:59");
+            DateTime start = HistoryMonth, next = HistoryMonth.AddMonths(1);
+            ClearRange(Text(start), Text(next.AddDays(1).AddSeconds(-1)));
             // history ids far above tc_usercrdtm's, so that InRecordID finds one row in the union of both
             DbHelperMySQL.ExecuteSql("alter table tc_usercrdtmhistory auto_increment = 100000000");
-            int a = Pass("tc_usercrdtmhistory", channel, 0, 0, "2026-08-03 08:00:00");
-            Pass("tc_usercrdtm", channel, 1, a, "2026-08-04 09:00:00");
-            Pass("tc_usercrdtm", channel, 0, 0, "2026-08-04 08:30:00");
+            int a = Pass("tc_usercrdtmhistory", channel, 0, 0, Text(start.AddDays(2).AddHours(8)));
+            Pass("tc_usercrdtm", channel, 1, a, Text(start.AddDays(3).AddHours(9)));
+            Pass("tc_usercrdtm", channel, 0, 0, Text(start.AddDays(3).AddMinutes(8 * 60 + 30)));
             // an out whose in record, up to endTime, is dated after it: not counted as out
-            int b = Pass("tc_usercrdtmhistory", channel, 0, 0, "2026-09-01 08:00:00");
-            Pass("tc_usercrdtm", channel, 1, b, "2026-08-31 10:00:00");
-            DateTime start = new DateTime(2026, 8, 1);
-            DateTime end = new DateTime(2026, 9, 30, 23, 59, 59);
+            int b = Pass("tc_usercrdtmhistory", channel, 0, 0, Text(next.AddHours(8)));
+            Pass("tc_usercrdtm", channel, 1, b, Text(next.AddDays(-1).AddHours(10)));
+            DateTime end = next.AddMonths(1).AddSeconds(-1);
 
-            DataRow day = Find(dal.Get_DayTrafficStatement(start, end, " and Crdtm >= '2026-08-01' and Crdtm <= '2026-08-31 23:59:59'").Tables[0], "channelName", name);
+            DataRow day = Find(dal.Get_DayTrafficStatement(start, end, " and Crdtm >= '" + Text(start) + "' and Crdtm <= '" + Text(next.AddSeconds(-1)) + "'").Tables[0], "channelName", name);
             Assert.Equal(2, Convert.ToInt32(day["Time8"]));
             Assert.Equal(1, Convert.ToInt32(day["Time10"]));
             Assert.Equal(4, Convert.ToInt32(day["AllCount"]));
 
-            string where = " and u.Crdtm >= '2026-08-01 00:00:00' and u.Crdtm <= '2026-08-31 23:59:59'";
+            string where = Where(start, next.AddSeconds(-1));
             DataTable month = dal.Get_MonthTrafficStatement(start, end, where).Tables[0];
             AssertCounts(Find(month, "Crdtm", "03"), 1, 0, 0, 1);
             AssertCounts(Find(month, "Crdtm", "04"), 1, 1, 0, 0);
-            AssertCounts(Find(month, "Crdtm", "31"), 0, 0, 0, 0);
+            AssertCounts(Find(month, "Crdtm", next.AddDays(-1).ToString("dd")), 0, 0, 0, 0);
             AssertCounts(Find(month, "Crdtm", "合计"), 2, 1, 0, 1);
             DataTable year = dal.Get_YearTrafficStatement(start, end, where).Tables[0];
-            AssertCounts(Find(year, "Crdtm", "08"), 2, 1, 0, 1);
+            AssertCounts(Find(year, "Crdtm", start.ToString("MM")), 2, 1, 0, 1);
         }
 
         [Fact]
