@@ -70,9 +70,9 @@ CREATE TABLE pi_interaddress (
 
 CREATE TABLE pi_client (
   RecordID INT NOT NULL AUTO_INCREMENT,
-  ClientName VARCHAR(255) NOT NULL, MethodName VARCHAR(100) NOT NULL, AssemblyName VARCHAR(100) NOT NULL,
-  ClassName VARCHAR(100) NOT NULL, AddressID INT NULL, URL VARCHAR(255) NOT NULL, TimeOut INT NOT NULL,
-  Enable BIT(1) NOT NULL, json TEXT NOT NULL,
+  ClientName VARCHAR(255), MethodName VARCHAR(100), AssemblyName VARCHAR(100),
+  ClassName VARCHAR(100), AddressID INT NULL, URL VARCHAR(255), TimeOut INT,
+  Enable BIT(1), json TEXT,
   PRIMARY KEY (RecordID)
 ) DEFAULT CHARSET=utf8mb4;
 

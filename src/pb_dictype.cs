@@ -149,6 +149,10 @@ namespace DormeVo.MySQLDAL
 					idList.Append(id);
 				}
 			}
+			if (idList.Length == 0)
+			{
+				return false;
+			}
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from pb_dictype ");
 			strSql.Append(" where ID in ("+idList + ")  ");
@@ -238,7 +242,7 @@ namespace DormeVo.MySQLDAL
 			strSql.Append(" FROM pb_dictype ");
 			if(strWhere.Trim()!="")
 			{
-				strSql.Append(" where "+strWhere);
+				strSql.Append(" where ("+strWhere+")");
                 strSql.Append(" and (IsDelete = 0 or IsDelete is NUll)");
 			}
             else

@@ -470,6 +470,10 @@ namespace DormeVo.MySQLDAL
                     _ids.Add(_value.ToString());
                 }
             }
+            if (_ids.Count == 0)
+            {
+                return false;
+            }
             StringBuilder strSql = new StringBuilder();
             strSql.Append("delete from pb_operator ");
             strSql.Append(" where OperatorID in (" + string.Join(",", _ids) + ")  ");
@@ -491,7 +495,7 @@ namespace DormeVo.MySQLDAL
         public Model.pb_operator GetModel(int OperatorID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select OperatorID,LoginAccounts,LoginPassword,OperatorName,UserPowerValues,RoleID,RoleName,CreatePeople,CreateDate,UpdatePeople,UpdateDate,IsDelete,DeletePeople,DeleteDate,IsQueryWeb,ReliefHours,MerchantType,source_id,data_source,IsSendSAAS,ParentId from pb_operator ");
+            strSql.Append("select OperatorID,LoginAccounts,LoginPassword,OperatorName,UserPowerValues,RoleID,RoleName,CreatePeople,CreateDate,UpdatePeople,UpdateDate,IsDelete,DeletePeople,DeleteDate,IsQueryWeb,ReliefHours,MerchantType,source_id,data_source,IsSendSAAS,TelPhone,SAASCreate_Person,SAASUpdate_Person,ParentId from pb_operator ");
             strSql.Append(" where OperatorID=?OperatorID");
             MySqlParameter[] parameters = {
 					new MySqlParameter("?OperatorID", MySqlDbType.Int32)			};
@@ -670,7 +674,7 @@ namespace DormeVo.MySQLDAL
             strSql.Append(" FROM pb_operator ");
             if (strWhere.Trim() != "")
             {
-                strSql.Append(" where " + strWhere);
+                strSql.Append(" where (" + strWhere + ")");
                 strSql.Append(" and (IsDelete = 0 or IsDelete is NUll)");
             }
             else

@@ -472,7 +472,7 @@ namespace DormeVo.MySQLDAL
             //判断条件
             if (strWhere.Trim() != "")
 			{
-                strSql.Append(" where " + strWhere);
+                strSql.Append(" where (" + strWhere + ")");
                 strSql.Append(" and (IsDelete = 0 or IsDelete is NUll)");
 			}
             else

@@ -343,16 +343,16 @@ namespace DormeVo.MySQLDAL
             pi_interaddress interaddress = new pi_interaddress();
             DormeVo.Model.pi_client model = new DormeVo.Model.pi_client();
             model.RecordID = reader.GetInt32(reader.GetOrdinal("RecordID"));
-            model.ClientName = reader.GetString(reader.GetOrdinal("ClientName"));
-            model.AssemblyName = reader.GetString(reader.GetOrdinal("AssemblyName"));
-            model.ClassName = reader.GetString(reader.GetOrdinal("ClassName"));
-            model.MethodName = reader.GetString(reader.GetOrdinal("MethodName"));
-            model.TimeOut = reader.GetInt32(reader.GetOrdinal("TimeOut"));
+            model.ClientName = reader.IsDBNull(reader.GetOrdinal("ClientName")) ? null : reader.GetString(reader.GetOrdinal("ClientName"));
+            model.AssemblyName = reader.IsDBNull(reader.GetOrdinal("AssemblyName")) ? null : reader.GetString(reader.GetOrdinal("AssemblyName"));
+            model.ClassName = reader.IsDBNull(reader.GetOrdinal("ClassName")) ? null : reader.GetString(reader.GetOrdinal("ClassName"));
+            model.MethodName = reader.IsDBNull(reader.GetOrdinal("MethodName")) ? null : reader.GetString(reader.GetOrdinal("MethodName"));
+            model.TimeOut = reader.IsDBNull(reader.GetOrdinal("TimeOut")) ? 0 : reader.GetInt32(reader.GetOrdinal("TimeOut"));
             model.AddressID = reader.IsDBNull(reader.GetOrdinal("AddressID")) ? 0 : reader.GetInt32(reader.GetOrdinal("AddressID"));
-            model.URL = reader.GetString(reader.GetOrdinal("URL"));
-            model.Enable = reader.GetBoolean(reader.GetOrdinal("Enable"));
+            model.URL = reader.IsDBNull(reader.GetOrdinal("URL")) ? null : reader.GetString(reader.GetOrdinal("URL"));
+            model.Enable = !reader.IsDBNull(reader.GetOrdinal("Enable")) && reader.GetBoolean(reader.GetOrdinal("Enable"));
             model.ServiceIp = interaddress.GetAddress(model.AddressID) + model.URL;
-            model.Json = reader.GetString(reader.GetOrdinal("json"));
+            model.Json = reader.IsDBNull(reader.GetOrdinal("json")) ? null : reader.GetString(reader.GetOrdinal("json"));
             interaddress = null;
             return model;
         }

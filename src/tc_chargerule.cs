@@ -537,7 +537,7 @@ namespace DormeVo.MySQLDAL
             strSql.Append(" FROM tc_chargerule ");
             if (strWhere.Trim() != "")
             {
-                strSql.Append(" where " + strWhere);
+                strSql.Append(" where (" + strWhere + ")");
                 strSql.Append(" and (IsDelete = 0 or IsDelete is NUll)");
             }
             else
@@ -577,7 +577,7 @@ namespace DormeVo.MySQLDAL
             strSql.Append("select " + strField + " from tc_chargerule");
             if (strWhere.Trim() != "")
             {
-                strSql.Append(" where " + strWhere);
+                strSql.Append(" where (" + strWhere + ")");
                 strSql.Append(" and (IsDelete = 0 or IsDelete is NUll)");
             }
             else

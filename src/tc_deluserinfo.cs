@@ -440,6 +440,10 @@ namespace DormeVo.MySQLDAL
 		/// </summary>
 		public bool DeleteList(string RecordIDlist )
 		{
+			if (string.IsNullOrWhiteSpace(RecordIDlist))
+			{
+				return false;
+			}
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from tc_deluserinfo ");
 			strSql.Append(" where RecordID in ("+RecordIDlist + ")  ");

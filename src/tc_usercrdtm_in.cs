@@ -362,6 +362,10 @@ namespace DormeVo.MySQLDAL
             {
                 idList.Add(int.Parse(id.Trim()).ToString());
             }
+            if (idList.Count == 0)
+            {
+                return false;
+            }
             strSql.Append(" where RecordID in (" + string.Join(",", idList.ToArray()) + ")  ");
             int rows = DbHelperMySQL.ExecuteSql(strSql.ToString());
             if (rows > 0)

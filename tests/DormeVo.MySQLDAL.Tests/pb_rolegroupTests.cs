@@ -42,6 +42,10 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.Equal("新角色", pushed.RoleName);
             Assert.Equal("1,5", pushed.UserPowerValues);
 
+            int deleted = AddRole("已删");
+            DBUtility.DbHelperMySQL.ExecuteSql("update pb_rolegroup set IsDelete=1 where RoleID=" + deleted);
+            Assert.Single(dal.GetList("RoleID=" + deleted + " or RoleID=" + id).Tables[0].Rows);
+
             Assert.True(dal.Delete(id));
             Assert.False(dal.Exists(id));
             int a = AddRole("a");

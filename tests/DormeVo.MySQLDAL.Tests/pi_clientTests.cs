@@ -40,6 +40,10 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.True(model.Enable);
             Assert.Equal("http://localhost:8080/api/upload", model.ServiceIp);
             Assert.Equal("http://localhost:8080", dal.DataRowToModel(dal.GetList("RecordID=" + id).Tables[0].Rows[0]).ServiceIp);
+            DBUtility.DbHelperMySQL.ExecuteSql("insert into pi_client(AddressID) values (" + addressId + ")");
+            Model.pi_client empty = dal.GetModel(id + 1);
+            Assert.Null(empty.Json);
+            Assert.Equal("http://localhost:8080", empty.ServiceIp);
 
             model.TimeOut = 60;
             Assert.True(dal.Update(model));
