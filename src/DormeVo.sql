@@ -287,7 +287,7 @@ CREATE TABLE gd_AreaVideoRecord (
 
 CREATE TABLE gd_LicenseRecognize (
   RecordId INT NOT NULL AUTO_INCREMENT,
-  ParkingID INT NOT NULL, RealParkingId INT NOT NULL, InTime DATETIME, LicensePlateNumber VARCHAR(50),
+  ParkingID INT NOT NULL, RealParkingId INT, InTime DATETIME, LicensePlateNumber VARCHAR(50),
   DVRId INT, DVRChannel INT, ImgName VARCHAR(255), ParkingGroupCameraId INT,
   PRIMARY KEY (RecordId),
   KEY IX_LicenseRecognize_Parking (RealParkingId, RecordId)

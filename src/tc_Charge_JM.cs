@@ -409,6 +409,10 @@ namespace DormeVo.MySQLDAL
 					safeIds.Add(parsedId.ToString());
 				}
 			}
+			if (safeIds.Count == 0)
+			{
+				return false;
+			}
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from tc_charge_jm ");
 			strSql.Append(" where JMTypeId in ("+string.Join(",", safeIds) + ")  ");

@@ -374,7 +374,7 @@ namespace DormeVo.MySQLDAL
                             }
                             record.AreaName = rdr.IsDBNull(10) ? null : rdr.GetString(10);
                             record.Parking = new Parking();
-                            record.Parking.RecordId = (int)record.RealParkingId;
+                            record.Parking.RecordId = record.RealParkingId ?? 0;
                             record.Parking.ParkingNo = rdr.IsDBNull(11) ? null : rdr.GetString(11);
                             result.Add(record);
                         }
@@ -539,7 +539,7 @@ namespace DormeVo.MySQLDAL
                             }
                             record.AreaName = rdr.IsDBNull(10) ? null : rdr.GetString(10);
                             record.Parking = new Parking();
-                            record.Parking.RecordId = (int)record.RealParkingId;
+                            record.Parking.RecordId = record.RealParkingId ?? 0;
                             if (!IsExists)
                                 record.Parking.ParkingNo = rdr.IsDBNull(11) ? null : rdr.GetString(11);
                             else

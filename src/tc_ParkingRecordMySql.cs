@@ -392,10 +392,10 @@ SELECT
                             if (tmp != DBNull.Value)
                                 record.AreaId = (int)tmp;
                             record.AreaName = reader.IsDBNull(10) ? null : reader.GetString(10);
-                            // Parking.RecordId mirrors RealParkingId, and its number comes from
-                            // the gd_Parking join.
+                            // Parking.RecordId mirrors RealParkingId (0 for a recognition without a
+                            // bay), and its number comes from the gd_Parking join.
                             record.Parking = new Parking();
-                            record.Parking.RecordId = record.RealParkingId.Value;
+                            record.Parking.RecordId = record.RealParkingId ?? 0;
                             record.Parking.ParkingNo = reader.IsDBNull(11) ? null : reader.GetString(11);
                             records.Add(record);
                         }
@@ -582,7 +582,7 @@ SELECT
                                 record.AreaId = (int)tmp;
                             record.AreaName = reader.IsDBNull(10) ? null : reader.GetString(10);
                             record.Parking = new Parking();
-                            record.Parking.RecordId = record.RealParkingId.Value;
+                            record.Parking.RecordId = record.RealParkingId ?? 0;
                             // Without group cameras only the gd_Parking number exists. With them,
                             // a NULL gd_Parking number falls back to the group-camera number in
                             // column 13.

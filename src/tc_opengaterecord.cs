@@ -187,6 +187,10 @@ namespace DormeVo.MySQLDAL
 					idList.Append(id);
 				}
 			}
+			if (idList.Length == 0)
+			{
+				return false;
+			}
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from tc_opengaterecord ");
 			strSql.Append(" where RecordId in ("+idList + ")  ");

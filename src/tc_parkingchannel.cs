@@ -60,7 +60,7 @@ namespace DormeVo.MySQLDAL
 					new MySqlParameter("?MStationNo", MySqlDbType.VarChar,10),
 					new MySqlParameter("?IsRepeatInOut", MySqlDbType.Bit),
 					new MySqlParameter("?IsChannelControl", MySqlDbType.Bit),
-					new MySqlParameter("?ChargeRuleID", MySqlDbType.Int16,11),
+					new MySqlParameter("?ChargeRuleID", MySqlDbType.Int32,11),
 					new MySqlParameter("?CreatePeople", MySqlDbType.Int32,11),
 					new MySqlParameter("?CreateDate", MySqlDbType.DateTime),
 					new MySqlParameter("?UpdatePeople", MySqlDbType.Int32,11),
@@ -260,6 +260,10 @@ namespace DormeVo.MySQLDAL
 		/// </summary>
 		public bool DeleteList(string RecordIDlist )
 		{
+			if (string.IsNullOrWhiteSpace(RecordIDlist))
+			{
+				return false;
+			}
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("delete from tc_parkingchannel ");
 			strSql.Append(" where RecordID in ("+RecordIDlist + ")  ");
@@ -405,7 +409,7 @@ namespace DormeVo.MySQLDAL
 			if(strWhere.Trim()!="")
 			{
 				//如果选择条件，那么需要判断是否是删除的数据
-				strSql.Append(" where " + strWhere);
+				strSql.Append(" where (" + strWhere + ")");
 				strSql.Append(" and (IsDelete = 0 or IsDelete is NUll)");
 			}
 			else

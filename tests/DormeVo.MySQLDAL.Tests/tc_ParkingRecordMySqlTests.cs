@@ -107,6 +107,12 @@ namespace DormeVo.MySQLDAL.Tests
             Assert.Equal(new[] { Camera(5), Camera(4), Camera(3), Camera(2), Camera(1) }, Numbered(list, r => r.orderId, r => r.RecordId));
             Assert.Equal("G-301", list.Single(r => r.LicensePlateNumber == "粤E55555").Parking.ParkingNo);
             Assert.Equal("P-001", list.Single(r => r.RecordId == Camera(3)).Parking.ParkingNo);
+
+            // a recognition without a bay
+            DbHelperMySQL.ExecuteSql("insert into gd_LicenseRecognize(ParkingID, LicensePlateNumber, InTime) values (12, '粤F66666', '2026-12-13 11:00:00')");
+            ParkingRecordFilter noBay = new ParkingRecordFilter { CarNumber = "粤F" };
+            Assert.Equal(0, dal.FindByFilterCameraRecord(noBay, 0, 10, "RealParkingId").Single().Parking.RecordId);
+            Assert.Null(dal.FindByFilterCameraRecord(noBay, "RealParkingId").Single().RealParkingId);
         }
 
         [Fact]

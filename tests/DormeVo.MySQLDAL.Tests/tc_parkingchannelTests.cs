@@ -38,6 +38,9 @@ namespace DormeVo.MySQLDAL.Tests
             model.ChannelName = "西门";
             Assert.True(dal.Update(model));
             Assert.Equal("西门", dal.DataRowToModel(dal.GetList("RecordID=" + id).Tables[0].Rows[0]).ChannelName);
+            int deleted = AddChannel("已删");
+            DBUtility.DbHelperMySQL.ExecuteSql("update tc_parkingchannel set IsDelete=1 where RecordID=" + deleted);
+            Assert.Single(dal.GetList("RecordID=" + deleted + " or RecordID=" + id).Tables[0].Rows);
             Assert.True(dal.Delete(id));
             Assert.False(dal.Exists(id));
             int a = AddChannel("a");
