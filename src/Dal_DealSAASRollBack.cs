@@ -21,9 +21,6 @@ namespace DormeVo.MySQLDAL
             /// <returns></returns>
             public bool DealOPBySAAS(List<Operator_SAAS> Operator_list,List<RoleGroup_SAAS> roleGroup_list )
             {
-                // Never read before the final return; the outcome comes only from comparing the
-                // executed count with the batch size.
-                bool flag = false;
                 // Role group and operator statements share this one list, so they run as a single
                 // batch in one transaction.
                 List<CommandInfo> sqlList = new List<CommandInfo>();
@@ -38,11 +35,8 @@ namespace DormeVo.MySQLDAL
                     // without any error.
                     if (roleGroup.type == "add")
                     {
-                        foreach (DormeVo.Model.pb_rolegroup item in roleGroup.roleGroupList)
+                        foreach (DormeVo.Model.pb_rolegroup model in roleGroup.roleGroupList)
                         {
-                            // The local alias only shortens the assignments below; the row object
-                            // itself is not changed.
-                            DormeVo.Model.pb_rolegroup model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -96,9 +90,8 @@ namespace DormeVo.MySQLDAL
    }
    else if (roleGroup.type == "update")
    {
-       foreach (DormeVo.Model.pb_rolegroup item in roleGroup.roleGroupList)
+       foreach (DormeVo.Model.pb_rolegroup model in roleGroup.roleGroupList)
        {
-           DormeVo.Model.pb_rolegroup model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -160,9 +153,8 @@ namespace DormeVo.MySQLDAL
    }
    else if (roleGroup.type == "delete")
    {
-       foreach (DormeVo.Model.pb_rolegroup item in roleGroup.roleGroupList)
+       foreach (DormeVo.Model.pb_rolegroup model in roleGroup.roleGroupList)
        {
-           DormeVo.Model.pb_rolegroup model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -200,9 +192,8 @@ foreach (Operator_SAAS op in Operator_list)
 {
     if (op.type == "add")
     {
-        foreach (DormeVo.Model.pb_operator item in op.OperatorList)
+        foreach (DormeVo.Model.pb_operator model in op.OperatorList)
         {
-            DormeVo.Model.pb_operator model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -271,9 +262,8 @@ foreach (Operator_SAAS op in Operator_list)
    }
    else if (op.type == "update")
    {
-       foreach (DormeVo.Model.pb_operator item in op.OperatorList)
+       foreach (DormeVo.Model.pb_operator model in op.OperatorList)
        {
-           DormeVo.Model.pb_operator model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -363,9 +353,8 @@ foreach (Operator_SAAS op in Operator_list)
    }
    else if (op.type == "delete")
    {
-       foreach (DormeVo.Model.pb_operator item in op.OperatorList)
+       foreach (DormeVo.Model.pb_operator model in op.OperatorList)
        {
-           DormeVo.Model.pb_operator model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -404,11 +393,11 @@ foreach (Operator_SAAS op in Operator_list)
                 int iResult =DbHelperMySQL.ExecuteSqlTran(sqlList);
                 if (iResult==sqlList.Count)
                 {
-                    return flag=true;
+                    return true;
                 }
                 else
                 {
-                    return flag=false;
+                    return false;
                 }
             }
             /// <summary>
@@ -422,23 +411,19 @@ foreach (Operator_SAAS op in Operator_list)
             /// <returns></returns>
             public bool DealChargeRuleBySAAS(List<ChargeRule_SAAS> ChargeRule_list, List<TimingChargeRule_SAAS> TimingChargeRule_list, List<ChargeRule_SAAS> WeekChargeRule_list, List<SysParam_SAAS> SysParam_List, List<LongRuleChildType_SAAS> LongRuleChildType_List)
             {
-                // Never read before the return; success depends on the executed count alone.
-                bool flag = false;
                 // Charge rules, timed rules, weekly rules, system parameters and sub-rule types
                 // all go into this one list, so a single failure affects the whole batch.
                 List<CommandInfo> sqlList = new List<CommandInfo>();
 #region 处理收费规则
 // The lists are processed in this fixed order: charge rules, timed rules, weekly rules, system
 // parameters, then sub-rule types. A null list throws before anything is executed.
-foreach (ChargeRule_SAAS cr in ChargeRule_list)
+foreach (ChargeRule_SAAS charge in ChargeRule_list)
 {
-    ChargeRule_SAAS charge=cr;
     
     if (charge.type == "add")
     {
-        foreach (DormeVo.Model.tc_chargerule item in charge.chargeRuleList) 
+        foreach (DormeVo.Model.tc_chargerule model in charge.chargeRuleList) 
         {
-            DormeVo.Model.tc_chargerule model = item;
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
         strSql.Append("insert into tc_chargerule(");
@@ -502,9 +487,8 @@ foreach (ChargeRule_SAAS cr in ChargeRule_list)
    }
    else if (charge.type == "update")
    {
-       foreach (DormeVo.Model.tc_chargerule item in charge.chargeRuleList) 
+       foreach (DormeVo.Model.tc_chargerule model in charge.chargeRuleList) 
         {
-            DormeVo.Model.tc_chargerule model = item;
 
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -585,9 +569,8 @@ foreach (ChargeRule_SAAS cr in ChargeRule_list)
    }
    else if (charge.type == "delete")
    {
-       foreach (DormeVo.Model.tc_chargerule item in charge.chargeRuleList) 
+       foreach (DormeVo.Model.tc_chargerule model in charge.chargeRuleList) 
         {
-            DormeVo.Model.tc_chargerule model = item;
 
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -617,9 +600,8 @@ foreach (TimingChargeRule_SAAS tc in TimingChargeRule_list)
 {
     if (tc.type == "add")
     {
-        foreach (tc_timingchargerule item in tc.timingChargeruleList)
+        foreach (tc_timingchargerule model in tc.timingChargeruleList)
         {
-            tc_timingchargerule model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -655,9 +637,8 @@ foreach (TimingChargeRule_SAAS tc in TimingChargeRule_list)
    }
    else if (tc.type == "update")
    {
-       foreach (tc_timingchargerule item in tc.timingChargeruleList)
+       foreach (tc_timingchargerule model in tc.timingChargeruleList)
        {
-           tc_timingchargerule model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -698,9 +679,8 @@ foreach (TimingChargeRule_SAAS tc in TimingChargeRule_list)
    }
    else if (tc.type == "delete")
    {
-       foreach (tc_timingchargerule item in tc.timingChargeruleList)
+       foreach (tc_timingchargerule model in tc.timingChargeruleList)
        {
-           tc_timingchargerule model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -726,15 +706,13 @@ foreach (TimingChargeRule_SAAS tc in TimingChargeRule_list)
 #region  处理周主表　
 // Weekly rules accept only "update". An "add" or "delete" entry in this list is skipped without
 // producing any statement.
-foreach (ChargeRule_SAAS weekcr in WeekChargeRule_list)
+foreach (ChargeRule_SAAS charge in WeekChargeRule_list)
 {
-    ChargeRule_SAAS charge =weekcr;
     
     if (charge.type == "update")
     {
-        foreach (DormeVo.Model.tc_chargerule item in charge.chargeRuleList) 
+        foreach (DormeVo.Model.tc_chargerule model in charge.chargeRuleList) 
         {
-            DormeVo.Model.tc_chargerule model = item;
 
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -824,9 +802,8 @@ foreach (SysParam_SAAS sysp in SysParam_List)
 {
     if (sysp.type == "update")
     {
-        foreach (DormeVo.Model.pb_sysparam item in sysp.sysparamList)
+        foreach (DormeVo.Model.pb_sysparam model in sysp.sysparamList)
         {
-            DormeVo.Model.pb_sysparam model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -874,9 +851,8 @@ foreach (LongRuleChildType_SAAS lt in LongRuleChildType_List)
 {
     if (lt.type == "update")
     {
-        foreach (tc_longchargerulechildtype item in lt.longRuleChileTypeList) 
+        foreach (tc_longchargerulechildtype model in lt.longRuleChileTypeList) 
         {
-            tc_longchargerulechildtype model = item;
 
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -901,9 +877,8 @@ foreach (LongRuleChildType_SAAS lt in LongRuleChildType_List)
    }
    else if (lt.type == "add")
    {
-       foreach (tc_longchargerulechildtype item in lt.longRuleChileTypeList)
+       foreach (tc_longchargerulechildtype model in lt.longRuleChileTypeList)
        {
-           tc_longchargerulechildtype model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -927,9 +902,8 @@ foreach (LongRuleChildType_SAAS lt in LongRuleChildType_List)
    }
    else if (lt.type == "delete")
    {
-       foreach (tc_longchargerulechildtype item in lt.longRuleChileTypeList) 
+       foreach (tc_longchargerulechildtype model in lt.longRuleChileTypeList) 
         {
-            tc_longchargerulechildtype model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -955,11 +929,11 @@ foreach (LongRuleChildType_SAAS lt in LongRuleChildType_List)
 int iResult = DbHelperMySQL.ExecuteSqlTran(sqlList);
 if (iResult == sqlList.Count)
 {
-    return flag = true;
+    return true;
 }
 else
 {
-    return flag = false;
+    return false;
 }
 }
 
@@ -970,8 +944,6 @@ else
             /// <returns></returns>
             public bool DealWhiteBySAAS(List<White_SAAS> White_list)
             {
-                // Never read before the return; success is judged only on the executed count.
-                bool flag = false;
                 // Every whitelist change in the call runs as one transaction, so a single failing
                 // statement fails the whole call.
                 List<CommandInfo> sqlList = new List<CommandInfo>();
@@ -981,9 +953,8 @@ foreach (White_SAAS white in White_list)
 {
     if (white.type == "add")
     {
-        foreach (tc_usercarcodewhiteinfo item in white.whiteList)
+        foreach (tc_usercarcodewhiteinfo model in white.whiteList)
         {
-            tc_usercarcodewhiteinfo model = item;
         
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -1039,9 +1010,8 @@ foreach (White_SAAS white in White_list)
    }
    else if (white.type == "update")
    {
-       foreach (tc_usercarcodewhiteinfo item in white.whiteList)
+       foreach (tc_usercarcodewhiteinfo model in white.whiteList)
        {
-           tc_usercarcodewhiteinfo model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -1110,9 +1080,8 @@ foreach (White_SAAS white in White_list)
    }
    else if (white.type == "delete")
    {
-       foreach (tc_usercarcodewhiteinfo item in white.whiteList)
+       foreach (tc_usercarcodewhiteinfo model in white.whiteList)
        {
-           tc_usercarcodewhiteinfo model = item;
        
         CommandInfo cmdInfo = new CommandInfo();
         StringBuilder strSql=new StringBuilder();
@@ -1138,11 +1107,11 @@ foreach (White_SAAS white in White_list)
 int iResult = DbHelperMySQL.ExecuteSqlTran(sqlList);
 if (iResult == sqlList.Count)
 {
-    return flag = true;
+    return true;
 }
 else
 {
-    return flag = false;
+    return false;
 }
 }
         #endregion  BasicMethod

@@ -79,9 +79,8 @@ namespace DormeVo.MySQLDAL
             {
                 if (auModel.type == "add")
                 {
-                    foreach (DormeVo.Model.pb_sysparam sysparamModel in auModel.sysparamList)
+                    foreach (DormeVo.Model.pb_sysparam model in auModel.sysparamList)
                     {
-                        DormeVo.Model.pb_sysparam model = sysparamModel;
                         CommandInfo info = new CommandInfo();
                         StringBuilder strSql = new StringBuilder();
                         strSql.Append("insert into pb_sysparam(");
@@ -112,9 +111,8 @@ namespace DormeVo.MySQLDAL
                 }
                 else if (auModel.type == "update")
                 {
-                    foreach (DormeVo.Model.pb_sysparam sysparamModel in auModel.sysparamList)
+                    foreach (DormeVo.Model.pb_sysparam model in auModel.sysparamList)
                     {
-                        DormeVo.Model.pb_sysparam model = sysparamModel;
                         CommandInfo info = new CommandInfo();
                         StringBuilder strSql = new StringBuilder();
                         strSql.Append("update pb_sysparam set ");

@@ -124,9 +124,8 @@ namespace DormeVo.MySQLDAL
             {
                 if (jmsaas.type == "add")
                 {
-                    foreach (DormeVo.Model.tc_Charge_JM item in jmsaas.jmList)
+                    foreach (DormeVo.Model.tc_Charge_JM model in jmsaas.jmList)
                     {
-                        DormeVo.Model.tc_Charge_JM model = (DormeVo.Model.tc_Charge_JM)item;
 
                         CommandInfo cmdinfo = new CommandInfo();
                         StringBuilder strSql=new StringBuilder();
@@ -179,9 +178,8 @@ namespace DormeVo.MySQLDAL
                 }
                 if (jmsaas.type == "update")
                 {
-                    foreach (DormeVo.Model.tc_Charge_JM item in jmsaas.jmList)
+                    foreach (DormeVo.Model.tc_Charge_JM model in jmsaas.jmList)
                     {
-                        DormeVo.Model.tc_Charge_JM model = (DormeVo.Model.tc_Charge_JM)item;
 
                         CommandInfo cmdinfo = new CommandInfo();
 			            StringBuilder strSql=new StringBuilder();
@@ -252,9 +250,8 @@ namespace DormeVo.MySQLDAL
                 }
                 if (jmsaas.type == "delete")
                 {
-                    foreach (DormeVo.Model.tc_Charge_JM item in jmsaas.jmList)
+                    foreach (DormeVo.Model.tc_Charge_JM model in jmsaas.jmList)
                     {
-                        DormeVo.Model.tc_Charge_JM model = (DormeVo.Model.tc_Charge_JM)item;
 
                         CommandInfo cmdinfo = new CommandInfo();
 			            StringBuilder strSql=new StringBuilder();
