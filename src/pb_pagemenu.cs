@@ -30,20 +30,19 @@ namespace DormeVo.MySQLDAL
 		public bool DealBySAAS(List<PageMenu_SAAS> PageMenu_list)
 		{
             List<CommandInfo> cmdList = new List<CommandInfo>();
-            foreach (PageMenu_SAAS index in PageMenu_list)
+            foreach (PageMenu_SAAS pageMenu in PageMenu_list)
             {
-                if (index.type == "add")
+                if (pageMenu.type == "add")
                 {
-                    foreach (DormeVo.Model.pb_pagemenu item in index.pageMenuList)
+                    foreach (DormeVo.Model.pb_pagemenu model in pageMenu.pageMenuList)
                     {
-                        var model = item;
                         var commandInfo = new CommandInfo();
                         var stringBuilder = new StringBuilder();
                         stringBuilder.Append("insert into pb_pagemenu(");
                         stringBuilder.Append("ControlText,ControlName,ControlImageName,PowerValue,MenuFID,MenuForm,FormText,FormImageName,Flag,OrderBy,source_id,data_source,IsSendSAAS)");
                         stringBuilder.Append(" values (");
                         stringBuilder.Append("?ControlText,?ControlName,?ControlImageName,?PowerValue,?MenuFID,?MenuForm,?FormText,?FormImageName,?Flag,?OrderBy,?source_id,?data_source,?IsSendSAAS)");
-                        var array = new MySqlParameter[13]
+                        var parameters = new MySqlParameter[13]
                                     {
                                         new MySqlParameter("?ControlText", MySqlDbType.VarChar, 200),
                                         new MySqlParameter("?ControlName", MySqlDbType.VarChar, 200),
@@ -59,30 +58,29 @@ namespace DormeVo.MySQLDAL
                                         new MySqlParameter("?data_source", MySqlDbType.Int32, 11),
                                         new MySqlParameter("?IsSendSAAS", MySqlDbType.Bit)
                                     };
-                        array[0].Value = model.ControlText;
-                        array[1].Value = model.ControlName;
-                        array[2].Value = model.ControlImageName;
-                        array[3].Value = model.PowerValue;
-                        array[4].Value = model.MenuFID;
-                        array[5].Value = model.MenuForm;
-                        array[6].Value = model.FormText;
-                        array[7].Value = model.FormImageName;
-                        array[8].Value = model.Flag;
-                        array[9].Value = model.OrderBy;
-                        array[10].Value = model.source_id;
-                        array[11].Value = model.data_source;
-                        array[12].Value = model.IsSendSAAS;
+                        parameters[0].Value = model.ControlText;
+                        parameters[1].Value = model.ControlName;
+                        parameters[2].Value = model.ControlImageName;
+                        parameters[3].Value = model.PowerValue;
+                        parameters[4].Value = model.MenuFID;
+                        parameters[5].Value = model.MenuForm;
+                        parameters[6].Value = model.FormText;
+                        parameters[7].Value = model.FormImageName;
+                        parameters[8].Value = model.Flag;
+                        parameters[9].Value = model.OrderBy;
+                        parameters[10].Value = model.source_id;
+                        parameters[11].Value = model.data_source;
+                        parameters[12].Value = model.IsSendSAAS;
                         commandInfo.CommandText = stringBuilder.ToString();
-                        commandInfo.Parameters = array;
+                        commandInfo.Parameters = parameters;
                         commandInfo.EffentNextType = EffentNextType.WhenHaveContinueInfo;
                         cmdList.Add(commandInfo);
                     }
                 }
-                else if (index.type == "update")
+                else if (pageMenu.type == "update")
                 {
-                    foreach (DormeVo.Model.pb_pagemenu item in index.pageMenuList)
+                    foreach (DormeVo.Model.pb_pagemenu model in pageMenu.pageMenuList)
                     {
-                        var model = item;
                         var commandInfo = new CommandInfo();
                         var stringBuilder = new StringBuilder();
                         stringBuilder.Append("update pb_pagemenu set ");
@@ -100,7 +98,7 @@ namespace DormeVo.MySQLDAL
                         stringBuilder.Append("data_source=?data_source,");
                         stringBuilder.Append("IsSendSAAS=?IsSendSAAS");
                         stringBuilder.Append(" where PageID=?PageID");
-                        var array = new MySqlParameter[14]
+                        var parameters = new MySqlParameter[14]
                                     {
                                         new MySqlParameter("?ControlText", MySqlDbType.VarChar, 200),
                                         new MySqlParameter("?ControlName", MySqlDbType.VarChar, 200),
@@ -117,42 +115,41 @@ namespace DormeVo.MySQLDAL
                                         new MySqlParameter("?IsSendSAAS", MySqlDbType.Bit),
                                         new MySqlParameter("?PageID", MySqlDbType.Int32, 11)
                                     };
-                        array[0].Value = model.ControlText;
-                        array[1].Value = model.ControlName;
-                        array[2].Value = model.ControlImageName;
-                        array[3].Value = model.PowerValue;
-                        array[4].Value = model.MenuFID;
-                        array[5].Value = model.MenuForm;
-                        array[6].Value = model.FormText;
-                        array[7].Value = model.FormImageName;
-                        array[8].Value = model.Flag;
-                        array[9].Value = model.OrderBy;
-                        array[10].Value = model.source_id;
-                        array[11].Value = model.data_source;
-                        array[12].Value = model.IsSendSAAS;
-                        array[13].Value = model.PageID;
+                        parameters[0].Value = model.ControlText;
+                        parameters[1].Value = model.ControlName;
+                        parameters[2].Value = model.ControlImageName;
+                        parameters[3].Value = model.PowerValue;
+                        parameters[4].Value = model.MenuFID;
+                        parameters[5].Value = model.MenuForm;
+                        parameters[6].Value = model.FormText;
+                        parameters[7].Value = model.FormImageName;
+                        parameters[8].Value = model.Flag;
+                        parameters[9].Value = model.OrderBy;
+                        parameters[10].Value = model.source_id;
+                        parameters[11].Value = model.data_source;
+                        parameters[12].Value = model.IsSendSAAS;
+                        parameters[13].Value = model.PageID;
                         commandInfo.CommandText = stringBuilder.ToString();
-                        commandInfo.Parameters = array;
+                        commandInfo.Parameters = parameters;
                         commandInfo.EffentNextType = EffentNextType.WhenHaveContinueInfo;
                         cmdList.Add(commandInfo);
                     }
                 }
-                else if (index.type == "delete")
+                else if (pageMenu.type == "delete")
                 {
-                    foreach (DormeVo.Model.pb_pagemenu item in index.pageMenuList)
+                    foreach (DormeVo.Model.pb_pagemenu model in pageMenu.pageMenuList)
                     {
-                        var model = item;
                         var commandInfo = new CommandInfo();
                         var stringBuilder = new StringBuilder();
                         stringBuilder.Append("delete from pb_pagemenu ");
                         stringBuilder.Append(" where PageID=?PageID");
-                        var array = new MySqlParameter[1]
+                        var parameters = new MySqlParameter[1]
                                     {
                                         new MySqlParameter("?PageID", MySqlDbType.Int32)
                                     };
-                        array[0].Value = model.PageID;
+                        parameters[0].Value = model.PageID;
                         commandInfo.CommandText = stringBuilder.ToString();
-                        commandInfo.Parameters = array;
+                        commandInfo.Parameters = parameters;
                         commandInfo.EffentNextType = EffentNextType.WhenHaveContinueInfo;
                         cmdList.Add(commandInfo);
                     }
@@ -218,8 +215,7 @@ namespace DormeVo.MySQLDAL
 			parameters[10].Value = model.source_id;
 			parameters[11].Value = model.data_source;
             parameters[12].Value = model.IsSendSAAS;
-			object obj = DbHelperMySQL.ExecuteSql(strSql.ToString(),parameters);
-            return (int)obj;
+			return DbHelperMySQL.ExecuteSql(strSql.ToString(),parameters);
 		}
 		/// <summary>
 		/// 更新一条数据
@@ -500,8 +496,7 @@ namespace DormeVo.MySQLDAL
 			parameters[0].Value = OrderBy;
 			parameters[1].Value = PowerValue;
 			parameters[2].Value = OperatorID;
-			object obj = DbHelperMySQL.ExecuteSql(strSql.ToString(),parameters);
-            return (int)obj;
+			return DbHelperMySQL.ExecuteSql(strSql.ToString(),parameters);
 		}
 		/// <summary>
 		/// 删除一条数据
