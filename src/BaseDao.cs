@@ -48,7 +48,7 @@ namespace DormeVo.MySQLDAL
             // The provider is picked from the runtime class name, so only subclasses whose name
             // contains "MySql" (case-sensitive) get the MySQL factory; every other name falls back
             // to SQL Server with the same connection string.
-            if (this.GetType().Name.ToString().Contains("MySql"))
+            if (this.GetType().Name.Contains("MySql"))
             {
                 return new Database(MySqlClientFactory.Instance, CONN_STRING);
             }

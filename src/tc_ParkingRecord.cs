@@ -130,7 +130,7 @@ namespace DormeVo.MySQLDAL
                             {
                                 record.NodeId = (int)obj;
                                 record.AreaId = rdr.GetInt32(6);
-                                record.AreaName = rdr.IsDBNull(7) ? null : rdr.GetString(7); ;
+                                record.AreaName = rdr.IsDBNull(7) ? null : rdr.GetString(7);
                             }
                             result.Add(record);
                         }
@@ -685,14 +685,14 @@ namespace DormeVo.MySQLDAL
                             record.RecordId = rdr.GetInt32(0);
                             record.NodeID = rdr.GetInt32(1);
                             record.StopSignID = rdr.GetInt32(2);
-                            record.StopSignNumber = rdr.IsDBNull(3) ? null : (string)rdr.GetValue(3); ;
+                            record.StopSignNumber = rdr.IsDBNull(3) ? null : (string)rdr.GetValue(3);
                             record.InTime = rdr.GetDateTime(4);
                             object obj = rdr.GetValue(5);
                             if (obj != DBNull.Value)
                             {
                                 record.AreaId = (int)obj;
                             }
-                            record.AreaName = rdr.IsDBNull(6) ? null : rdr.GetString(6); ;
+                            record.AreaName = rdr.IsDBNull(6) ? null : rdr.GetString(6);
 
                             result.Add(record);
                         }
@@ -772,14 +772,14 @@ namespace DormeVo.MySQLDAL
                             record.RecordId = rdr.GetInt32(0);
                             record.NodeID = rdr.GetInt32(1);
                             record.StopSignID = rdr.GetInt32(2);
-                            record.StopSignNumber = rdr.IsDBNull(3) ? null : (string)rdr.GetValue(3); ;
+                            record.StopSignNumber = rdr.IsDBNull(3) ? null : (string)rdr.GetValue(3);
                             record.InTime = rdr.GetDateTime(4);
                             object obj = rdr.GetValue(5);
                             if (obj != DBNull.Value)
                             {
                                 record.AreaId = (int)obj;
                             }
-                            record.AreaName = rdr.IsDBNull(6) ? null : rdr.GetString(6); ;
+                            record.AreaName = rdr.IsDBNull(6) ? null : rdr.GetString(6);
 
                             record.orderId = Convert.ToInt32(rdr.GetInt64(7));
 
@@ -1237,14 +1237,14 @@ ORDER BY
                             result.RecordId = rdr.GetInt32(0);
                             result.NodeID = rdr.GetInt32(1);
                             result.StopSignID = rdr.GetInt32(2);
-                            result.StopSignNumber = rdr.IsDBNull(3) ? null : (string)rdr.GetValue(3); ;
+                            result.StopSignNumber = rdr.IsDBNull(3) ? null : (string)rdr.GetValue(3);
                             result.InTime = rdr.GetDateTime(4);
                             object obj = rdr.GetValue(5);
                             if (obj != DBNull.Value)
                             {
                                 result.AreaId = (int)obj;
                             }
-                            result.AreaName = rdr.IsDBNull(6) ? "" : rdr.GetString(6); ;
+                            result.AreaName = rdr.IsDBNull(6) ? "" : rdr.GetString(6);
                         }
                     }
                 }

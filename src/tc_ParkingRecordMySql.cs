@@ -112,7 +112,7 @@ namespace DormeVo.MySQLDAL
             {
                 if (!string.IsNullOrEmpty(BaseDao.CONN_STRING))
                 {
-                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value))
+                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, whereConditionAndParams.Value))
                     {
                         while (reader.Read())
                         {
@@ -180,7 +180,7 @@ namespace DormeVo.MySQLDAL
             object tmp = null;
             if (!string.IsNullOrEmpty(BaseDao.CONN_STRING))
             {
-                tmp = Database.ExecuteScalar(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value);
+                tmp = Database.ExecuteScalar(CommandType.Text, commandText, whereConditionAndParams.Value);
             }
 
             // ExecuteScalar is skipped when no connection string is set; tmp then stays null and
@@ -234,7 +234,7 @@ SELECT
             {
                 if (!string.IsNullOrEmpty(BaseDao.CONN_STRING))
                 {
-                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value))
+                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, whereConditionAndParams.Value))
                     {
                         while (reader.Read())
                         {
@@ -368,7 +368,7 @@ SELECT
             {
                 if (!string.IsNullOrEmpty(BaseDao.CONN_STRING))
                 {
-                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value))
+                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, whereConditionAndParams.Value))
                     {
                         while (reader.Read())
                         {
@@ -435,7 +435,7 @@ SELECT
             object tmp = null;
             if (!string.IsNullOrEmpty(BaseDao.CONN_STRING))
             {
-                tmp = Database.ExecuteScalar(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value);
+                tmp = Database.ExecuteScalar(CommandType.Text, commandText, whereConditionAndParams.Value);
             }
 
             return Convert.ToInt32(tmp == null ? 0 : tmp, CultureInfo.InvariantCulture);
@@ -559,7 +559,7 @@ SELECT
                 }
                 try
                 {
-                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value))
+                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, whereConditionAndParams.Value))
                     {
                         while (reader.Read())
                         {
@@ -687,7 +687,7 @@ SELECT
             {
                 if (!string.IsNullOrEmpty(BaseDao.CONN_STRING))
                 {
-                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value))
+                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, whereConditionAndParams.Value))
                     {
                         while (reader.Read())
                         {
@@ -741,7 +741,7 @@ SELECT
                 whereConditionAndParams.Key);
 
             // This count runs without the connection-string check used elsewhere.
-            object tmp = Database.ExecuteScalar(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value);
+            object tmp = Database.ExecuteScalar(CommandType.Text, commandText, whereConditionAndParams.Value);
             return Convert.ToInt32(tmp == null ? 0 : tmp, CultureInfo.InvariantCulture);
         }
 
@@ -787,7 +787,7 @@ SELECT
             {
                 if (!string.IsNullOrEmpty(BaseDao.CONN_STRING))
                 {
-                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, (DbParameter[])whereConditionAndParams.Value))
+                    using (DbDataReader reader = Database.ExecuteReader(CommandType.Text, commandText, whereConditionAndParams.Value))
                     {
                         while (reader.Read())
                         {
@@ -1120,7 +1120,7 @@ SELECT
                             // Missing area name and bay number both become "". The bay number goes
                             // into record.ParkingNo, not into a Parking object.
                             record.AreaName = reader.IsDBNull(10) ? "" : reader.GetString(10);
-                            record.ParkingNo = reader.IsDBNull(11) ? "" : reader.GetString(11); ;
+                            record.ParkingNo = reader.IsDBNull(11) ? "" : reader.GetString(11);
                         }
                     }
                 }
