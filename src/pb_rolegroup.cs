@@ -284,8 +284,8 @@ namespace DormeVo.MySQLDAL
 			if (rows > 0)
 			{
                 //角色组修改时,修改操作员权限
-                var pbOperatorModel = new DormeVo.MySQLDAL.pb_operator();
-                pbOperatorModel.UpdateByRoleID(model);
+                var operatorDal = new DormeVo.MySQLDAL.pb_operator();
+                operatorDal.UpdateByRoleID(model);
 				return true;
 			}
 			else

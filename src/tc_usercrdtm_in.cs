@@ -59,8 +59,7 @@ namespace DormeVo.MySQLDAL
                     new MySqlParameter("?CarCode", MySqlDbType.VarChar,50)
                                     };
             parameters[0].Value = CarCode ?? "";
-            DataSet ds = new DataSet();
-            ds = DbHelperMySQL.Query(strSql.ToString(), parameters);
+            DataSet ds = DbHelperMySQL.Query(strSql.ToString(), parameters);
             if (ds != null)
                 if (ds.Tables.Count > 0)
                     if (ds.Tables[0].Rows.Count > 0)
@@ -819,15 +818,13 @@ namespace DormeVo.MySQLDAL
         // 根据车牌和时间修改串位车信息
         public bool ChangeCarCodeAndCarCode2ByCarCodeAndTime(string carCode, string carCode2, DateTime inTime)
         {
-            bool flag = false;
             string safeCarCode = MySqlHelper.EscapeString(carCode ?? "");
             string safeCarCode2 = MySqlHelper.EscapeString(carCode2 ?? "");
             List<string> sql = new List<string>();
             sql.Add(string.Format("update tc_usercrdtm_in t1,tc_usercrdtm_in t2 set t1.CarCode=t2.CarCode2,t1.CarCode2=t2.CarCode where t1.RecordID=t2.RecordID and t1.CarCode='{0}' and t1.CarCode2='{1}' and t1.Crdtm='{2}'", safeCarCode, safeCarCode2, inTime.ToString("yyyy-MM-dd HH:mm:ss")));
             sql.Add(string.Format("update tc_usercrdtm t1,tc_usercrdtm t2 set t1.CarCode=t2.CarCode2,t1.CarCode2=t2.CarCode where t1.RecordID=t2.RecordID and t1.CarCode='{0}' and t1.CarCode2='{1}' and t1.Crdtm='{2}'", safeCarCode, safeCarCode2, inTime.ToString("yyyy-MM-dd HH:mm:ss")));
             sql.Add(string.Format("update tc_usercrdtm_inout set CarCode='{0}' where CarCode='{1}' and InTime='{2}'", safeCarCode2, safeCarCode, inTime.ToString("yyyy-MM-dd HH:mm:ss")));
-            flag = DbHelperMySQL.ExecuteSqlTran(sql) > 0;
-            return flag;
+            return DbHelperMySQL.ExecuteSqlTran(sql) > 0;
         }
         #endregion  BasicMethod
     }

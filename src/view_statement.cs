@@ -13,9 +13,9 @@ namespace DormeVo.MySQLDAL {
         /// <param name="strWhere">where条件</param>
         public DataSet Get_DayTrafficStatement(DateTime startTime, DateTime endTime, string strWhere) {
             StringBuilder strSql = new StringBuilder();
-            DataSet insetCount = DbHelperMySQL.Query("select count(1) from tc_usercrdtmhistory");         
+            DataSet historyCount = DbHelperMySQL.Query("select count(1) from tc_usercrdtmhistory");         
             #region 查看90天数据是否包含去历史数据库
-            if ((DateTime.Now - startTime).Days >= 90 && insetCount != null && insetCount.Tables.Count > 0 && insetCount.Tables[0].Rows.Count > 0 && insetCount.Tables[0].Rows[0][0].ToString() != "0") {
+            if ((DateTime.Now - startTime).Days >= 90 && historyCount != null && historyCount.Tables.Count > 0 && historyCount.Tables[0].Rows.Count > 0 && historyCount.Tables[0].Rows[0][0].ToString() != "0") {
                 StringBuilder strSqlWhere = new StringBuilder("1=1 ");
                 if (strWhere.Trim() != "") {
                     strSqlWhere.Append(strWhere);
@@ -74,9 +74,6 @@ UNION ALL
 SELECT * FROM `tc_usercrdtmhistory` where {0}
 ) t,tc_channel c  where t.ChannelID = c.ChannelID and 1=1", strSqlWhere.ToString()));
                 strSql.Append("  group by c.channelName,date_format(Crdtm, '%H') \r\n) as channel\r\ngroup by channelName");
-                MySqlParameter[] parameters = {
-					new MySqlParameter("?EE", MySqlDbType.VarChar,80)			};
-                parameters[0].Value = "";
             } else {
                 strSql.Append(string.Format(@"
 select 
@@ -130,9 +127,6 @@ where t.ChannelID = c.ChannelID and 1=1
                     strSql.Append(" " + strWhere);
                 }
                 strSql.Append("  group by channelName,date_format(Crdtm, '%H') \r\n) as channel\r\ngroup by channelName");
-                MySqlParameter[] parameters = {
-					new MySqlParameter("?EE", MySqlDbType.VarChar,80)			};
-                parameters[0].Value = "";
             }
             #endregion
             return DbHelperMySQL.Query(strSql.ToString());
@@ -144,9 +138,9 @@ where t.ChannelID = c.ChannelID and 1=1
         /// <param name="strWhere">where条件</param>
         public DataSet Get_MonthTrafficStatement(DateTime startTime, DateTime endTime, string strWhere) {
             StringBuilder strSql = new StringBuilder();
-            DataSet insetCount = DbHelperMySQL.Query("select count(1) from tc_usercrdtmhistory");
+            DataSet historyCount = DbHelperMySQL.Query("select count(1) from tc_usercrdtmhistory");
             #region 查看90天数据是否包含去历史数据库
-            if ((DateTime.Now - startTime).Days >= 90 && insetCount !=null && insetCount.Tables.Count > 0 && insetCount.Tables[0].Rows.Count>0 && insetCount.Tables[0].Rows[0][0].ToString() != "0") {
+            if ((DateTime.Now - startTime).Days >= 90 && historyCount !=null && historyCount.Tables.Count > 0 && historyCount.Tables[0].Rows.Count>0 && historyCount.Tables[0].Rows[0][0].ToString() != "0") {
                 StringBuilder strSqlWhere = new StringBuilder("1=1 ");
                 if (strWhere.Trim() != "") {
                     strSqlWhere.Append(strWhere);
@@ -191,14 +185,14 @@ SELECT * FROM `tc_usercrdtmhistory` where Crdtm<='{1}'
 )i 
 on u.InRecordID = i.Recordid ", strSqlWhere.ToString(), endTime.ToString("yyyy-MM-dd HH:mm:ss")));
                 strSql.Append("  group by convert(u.Crdtm,Date)   with rollup ) as Record) Record /* 根据时间分组 */ ");
-                string str1 = strWhere.Replace("Crdtm", "OperatorDate");
-                string str2 = @"left JOIN
+                string clearWhere = strWhere.Replace("Crdtm", "OperatorDate");
+                string clearJoin = @"left JOIN
 (select Convert(ifnull(date_format(OperatorDate, '%d') ,'合计') using utf8) as OperatorDate, /*Convert(ifnull(Crdtm,'合计') using utf8)  as Crdtm,*/  /*查询时间更改为 Utf8格式，否则会出现乱码*/
 ClearCount    /* 统计进入数量 */
 from
 ( select convert(u.OperatorDate,Date) as OperatorDate,sum(1) ClearCount  FROM tc_clearcarinforecords u
-where 1=1  " + str1 + "  group by convert(u.OperatorDate,Date)   with rollup) b) b on Record.Crdtm=b.OperatorDate  ORDER BY Crdtm";
-                strSql.Append(str2);
+where 1=1  " + clearWhere + "  group by convert(u.OperatorDate,Date)   with rollup) b) b on Record.Crdtm=b.OperatorDate  ORDER BY Crdtm";
+                strSql.Append(clearJoin);
             } else {
                 strSql.Append(@"
 select 
@@ -230,14 +224,14 @@ from
                     strSql.Append(" where 1=1 " + strWhere);
                 }
                 strSql.Append("  group by convert(u.Crdtm,Date)   with rollup ) as Record) Record /* 根据时间分组 */ ");
-                string str3 = strWhere.Replace("Crdtm", "OperatorDate");
-                string str4 = @"left JOIN
+                string clearWhere = strWhere.Replace("Crdtm", "OperatorDate");
+                string clearJoin = @"left JOIN
 (select Convert(ifnull(date_format(OperatorDate, '%d') ,'合计') using utf8) as OperatorDate, /*Convert(ifnull(Crdtm,'合计') using utf8)  as Crdtm,*/  /*查询时间更改为 Utf8格式，否则会出现乱码*/
 ClearCount    /* 统计进入数量 */
 from
 ( select convert(u.OperatorDate,Date) as OperatorDate,sum(1) ClearCount  FROM tc_clearcarinforecords u
-where 1=1  " + str3 + "  group by convert(u.OperatorDate,Date)   with rollup) b) b on Record.Crdtm=b.OperatorDate  ORDER BY Crdtm";
-                strSql.Append(str4);
+where 1=1  " + clearWhere + "  group by convert(u.OperatorDate,Date)   with rollup) b) b on Record.Crdtm=b.OperatorDate  ORDER BY Crdtm";
+                strSql.Append(clearJoin);
             }
             #endregion
             return DbHelperMySQL.Query(strSql.ToString());
@@ -249,9 +243,9 @@ where 1=1  " + str3 + "  group by convert(u.OperatorDate,Date)   with rollup) b)
         /// <param name="strWhere">where条件</param>
         public DataSet Get_YearTrafficStatement(DateTime startTime, DateTime endTime, string strWhere) {
             StringBuilder strSql = new StringBuilder();
-            DataSet insetCount = DbHelperMySQL.Query("select count(1) from tc_usercrdtmhistory");
+            DataSet historyCount = DbHelperMySQL.Query("select count(1) from tc_usercrdtmhistory");
             #region 查看90天数据是否包含去历史数据库
-            if ((DateTime.Now - startTime).Days >= 90 && insetCount != null && insetCount.Tables.Count > 0 && insetCount.Tables[0].Rows.Count > 0 && insetCount.Tables[0].Rows[0][0].ToString() != "0") {
+            if ((DateTime.Now - startTime).Days >= 90 && historyCount != null && historyCount.Tables.Count > 0 && historyCount.Tables[0].Rows.Count > 0 && historyCount.Tables[0].Rows[0][0].ToString() != "0") {
                 StringBuilder strSqlWhere = new StringBuilder("1=1 ");
                 if (strWhere.Trim() != "") {
                     strSqlWhere.Append(strWhere);
@@ -295,14 +289,14 @@ UNION ALL
 SELECT * FROM `tc_usercrdtmhistory` where Crdtm<='{1}'
 ) i on u.InRecordID = i.Recordid", strSqlWhere.ToString(), endTime.ToString("yyyy-MM-dd HH:mm:ss")));
                 strSql.Append(" group by   date_format(u.Crdtm, '%m') with rollup ) as Record) Record  /* 根据时间分组 */ ");
-                string str1 = strWhere.Replace("Crdtm", "OperatorDate");
-                string str2 = @"left JOIN
+                string clearWhere = strWhere.Replace("Crdtm", "OperatorDate");
+                string clearJoin = @"left JOIN
 (select Convert(ifnull(OperatorDate ,'合计') using utf8) as OperatorDate, /*Convert(ifnull(Crdtm,'合计') using utf8)  as Crdtm,*/  /*查询时间更改为 Utf8格式，否则会出现乱码*/
 ClearCount    /* 统计进入数量 */
 from
 ( select date_format(u.OperatorDate,'%m') as OperatorDate,sum(1) ClearCount  FROM tc_clearcarinforecords u
-where 1=1 " + str1 + "  group by date_format(u.OperatorDate,'%m')   with rollup)b ) b on Record.Crdtm=b.OperatorDate  ORDER BY Crdtm";
-                strSql.Append(str2);
+where 1=1 " + clearWhere + "  group by date_format(u.OperatorDate,'%m')   with rollup)b ) b on Record.Crdtm=b.OperatorDate  ORDER BY Crdtm";
+                strSql.Append(clearJoin);
             } else {
                 strSql.Append(@"
 select 
@@ -334,14 +328,14 @@ from
                     strSql.Append(" where 1=1 " + strWhere);
                 }
                 strSql.Append(" group by   date_format(u.Crdtm, '%m') with rollup ) as Record) Record  /* 根据时间分组 */ ");
-                string str3 = strWhere.Replace("Crdtm", "OperatorDate");
-                string str4 = @"left JOIN
+                string clearWhere = strWhere.Replace("Crdtm", "OperatorDate");
+                string clearJoin = @"left JOIN
 (select Convert(ifnull(OperatorDate ,'合计') using utf8) as OperatorDate, /*Convert(ifnull(Crdtm,'合计') using utf8)  as Crdtm,*/  /*查询时间更改为 Utf8格式，否则会出现乱码*/
 ClearCount    /* 统计进入数量 */
 from
 ( select date_format(u.OperatorDate,'%m') as OperatorDate,sum(1) ClearCount  FROM tc_clearcarinforecords u
-where 1=1 " + str3 + "  group by date_format(u.OperatorDate,'%m')   with rollup)b ) b on Record.Crdtm=b.OperatorDate  ORDER BY Crdtm";
-                strSql.Append(str4);
+where 1=1 " + clearWhere + "  group by date_format(u.OperatorDate,'%m')   with rollup)b ) b on Record.Crdtm=b.OperatorDate  ORDER BY Crdtm";
+                strSql.Append(clearJoin);
             }
             #endregion
             return DbHelperMySQL.Query(strSql.ToString());
@@ -352,8 +346,7 @@ where 1=1 " + str3 + "  group by date_format(u.OperatorDate,'%m')   with rollup)
         /// </summary>
         /// <param name="strWhere">where条件</param>
         public DataSet Get_DayChargeStatement(DateTime startTime, DateTime endTime, string strWhere, string strSql) {
-            string sql = strSql;
-            return DbHelperMySQL.Query(sql);
+            return DbHelperMySQL.Query(strSql);
         }
 
         /// <summary>
@@ -367,8 +360,7 @@ where 1=1 " + str3 + "  group by date_format(u.OperatorDate,'%m')   with rollup)
 					new MySqlParameter("?strSqlWhere", MySqlDbType.VarChar,50)
            	};
             parameters[0].Value = time;
-            DataSet dsd = DbHelperMySQL.RunProcedure("pro_GetMonthChargeStatement", parameters, "ds");
-            return dsd;
+            return DbHelperMySQL.RunProcedure("pro_GetMonthChargeStatement", parameters, "ds");
         }
 
         /// <summary>
@@ -382,8 +374,7 @@ where 1=1 " + str3 + "  group by date_format(u.OperatorDate,'%m')   with rollup)
 					new MySqlParameter("?strSqlWhere", MySqlDbType.VarChar,50)
            	};
             parameters[0].Value = time;
-            DataSet dsd = DbHelperMySQL.RunProcedure("pro_GetYearChargeStatement", parameters, "ds");
-            return dsd;
+            return DbHelperMySQL.RunProcedure("pro_GetYearChargeStatement", parameters, "ds");
         }
 
     }
