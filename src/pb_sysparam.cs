@@ -75,11 +75,11 @@ namespace DormeVo.MySQLDAL
 		public bool DealBySAAS(List<DormeVo.Model.SysParam_SAAS> SysParam_list)
 		{
             List<CommandInfo> comList = new List<CommandInfo>();
-            foreach (DormeVo.Model.SysParam_SAAS auModel in SysParam_list)
+            foreach (DormeVo.Model.SysParam_SAAS sysParam in SysParam_list)
             {
-                if (auModel.type == "add")
+                if (sysParam.type == "add")
                 {
-                    foreach (DormeVo.Model.pb_sysparam model in auModel.sysparamList)
+                    foreach (DormeVo.Model.pb_sysparam model in sysParam.sysparamList)
                     {
                         CommandInfo info = new CommandInfo();
                         StringBuilder strSql = new StringBuilder();
@@ -109,9 +109,9 @@ namespace DormeVo.MySQLDAL
                         comList.Add(info);
                     }
                 }
-                else if (auModel.type == "update")
+                else if (sysParam.type == "update")
                 {
-                    foreach (DormeVo.Model.pb_sysparam model in auModel.sysparamList)
+                    foreach (DormeVo.Model.pb_sysparam model in sysParam.sysparamList)
                     {
                         CommandInfo info = new CommandInfo();
                         StringBuilder strSql = new StringBuilder();
